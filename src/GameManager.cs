@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Facebook.Unity;
-using Firebase.Database;
-using Firebase;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using SmartLocalization;
