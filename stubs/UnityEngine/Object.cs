@@ -41,6 +41,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true, prefab, keep;
         public Transform transform { get; }
+        public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
 
         public GameObject() : this("New Game Object") { }
