@@ -278,7 +278,7 @@ public class HealthScript : MonoBehaviour {
 						}
 						
 					}
-					else if (!die)
+					else if (!die && this.gameObject.tag.CompareTo("Player") != 0)
 					{
 						die = true;
 						if (gameobject1.tag.CompareTo("Player") == 0)
