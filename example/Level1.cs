@@ -122,11 +122,11 @@ public static class Level1
         roots.Clear();
     }
 
-    /// <summary>Builds Level 1 (after Host.Reset), level won at maxScores points.</summary>
-    public static void Build(int maxScores = 150)
+    /// <summary>Builds Level 1 (after Host.Reset), won at maxScores points; level 2 plays the same scene.</summary>
+    public static void Build(int maxScores = 150, int level = 1)
     {
         var gm = Add<GameManager>("Scripts");
-        gm.level = 1;
+        gm.level = level;
         gm.maxScores = maxScores;
         Services();
         var effects = Add<SpecialEffectsHelper>("SpecialEffects");

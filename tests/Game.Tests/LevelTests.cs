@@ -1,0 +1,269 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>Jobs 10-13: playing, winning, losing, the HUD and pause; and the rules they rest on.</summary>
+public class LevelTests : GameTest
+{
+    static bool Shown(string name) => GameObject.Find(name).GetComponent<Animator>().GetBool("show");
+    static GameObject Active(string name) => GameObject.Find(name);
+
+    /// <summary>A fish of the given kind bites the player's body from the left.</summary>
+    static HealthScript Bite(int kind = 3) => Fish(kind, -0.9f, 0);
+
+    /// <summary>Job 10: the fish follows the finger, the spawner keeps the sea full, eating gives level x 10 and a floating score.</summary>
+    [Fact]
+    public void PlayingLevel1()
+    {
+        var player = PlayLevel1(spawn: true);
+        Host.Run(0.2f);
+        Assert.Equal(4, Spawner.numberFish1curnet);
+        Assert.NotNull(GameObject.Find("1004"));
+
+        float x = player.transform.position.x;
+        Host.Touch(new Vector2(427, 240), TouchPhase.Began);
+        Host.Frame();
+        for (int px = 427; px <= 527; px += 10) { Host.Touch(new Vector2(px, 240), TouchPhase.Moved); Host.Frame(); }
+        Host.Touch(new Vector2(527, 240), TouchPhase.Ended);
+        Host.Frame();
+        Host.EndTouch();
+        Assert.InRange(player.transform.position.x - x, 2.0f, 2.2f);
+
+        Spawner.maxNumbers = new int[4];
+        var prey = Fish(1, player.transform.position.x + 0.6f, player.transform.position.y);
+        Host.Run(0.3f);
+        Assert.Equal(20, player.scores);
+        Assert.False(prey);
+        Assert.Equal(20, GameObject.Find("ScoreFish(Clone)").GetComponent<ScoreFishScript>().scores);
+        Assert.Empty(Host.Exceptions);
+    }
+
+    /// <summary>Growth steps pass a third and two thirds of the level's score, strictly, one step a meal.</summary>
+    [Fact]
+    public void PlayerGrowsPastAThirdAndTwoThirds()
+    {
+        var player = PlayLevel1();
+        player.scores = 40;
+        Fish(0, 0.6f, 0);
+        Host.Run(0.3f);
+        Assert.Equal(50, player.scores);
+        Assert.Equal(3, player.level);
+        Fish(0, 0.6f, 0);
+        Host.Run(0.3f);
+        Assert.Equal(5, player.level);
+        Assert.Equal(1.4f * 0.7f, player.transform.localScale.x, 3);
+        player.scores = 90;
+        Fish(1, 0.6f, 0);
+        Host.Run(0.3f);
+        Assert.Equal(7, player.level);
+        Assert.Equal(1.8f * 0.7f, player.transform.localScale.x, 3);
+    }
+
+    /// <summary>A bigger fish costs a life and drops the score to its band; no second life is lost in the grace time.</summary>
+    [Fact]
+    public void BiteDropsScoreToItsBandWithGraceTime()
+    {
+        var player = PlayLevel1();
+        player.scores = 120;
+        Bite();
+        Host.Run(0.2f);
+        Assert.Equal((2, 100), (player.lifes, player.scores));
+        Bite(2);
+        Host.Run(0.2f);
+        Assert.Equal(2, player.lifes);
+        Assert.Empty(Host.Exceptions);
+
+        Host.Run(3f);
+        player.scores = 70;
+        Bite();
+        Host.Run(0.2f);
+        Assert.Equal((1, 50), (player.lifes, player.scores));
+        Assert.Equal(Vector3.zero, new Vector3(player.transform.position.x, player.transform.position.y, 0));
+        Host.Run(3f);
+        player.scores = 30;
+        Bite();
+        Host.Run(0.2f);
+        Assert.Equal((0, 0), (player.lifes, player.scores));
+    }
+
+    /// <summary>A spiny fish costs its level x 10 points; a bomb costs a life and goes.</summary>
+    [Fact]
+    public void SpinyFishAndBombsHurt()
+    {
+        var player = PlayLevel1();
+        player.scores = 50;
+        Fish(1, 0.6f, 0).isCaGai = true;
+        Host.Run(0.3f);
+        Assert.Equal(30, player.scores);
+
+        var bomb = Level1.Add<BoxCollider2D>("Bomb", null, "bomb");
+        bomb.gameObject.AddComponent<Bomb>().effectPrefab = Host.Prefab("BombEffect");
+        Level1.Activate();
+        Host.Run(0.2f);
+        Assert.Equal(2, player.lifes);
+        Assert.False(bomb);
+        Assert.NotNull(GameObject.Find("BombEffect(Clone)"));
+    }
+
+    /// <summary>Job 11: with fewer than 3 lives the win shows at once: score saved, next level unlocked, coins = score / 10, complete popup, continue.</summary>
+    [Fact]
+    public void WinningLevel1()
+    {
+        var player = PlayLevel1();
+        player.lifes = 2;
+        player.scores = 157;
+        Assert.True(RunUntil(() => Shown("WinPopup"), 1f));
+        Assert.Equal((2, 157, 15), (PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("coin")));
+        Assert.True(RunUntil(() => Shown("PopupComplete"), 4f));
+        Assert.Contains("15", GameObject.Find("TextCoinWin").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.NotNull(GameObject.Find("Canvas").transform.Find("PanelYourScoreWin(Clone)"));
+        Assert.True(Host.Press("ButtonContinue"));
+        Host.Frame();
+        Assert.Equal("Level2", SceneManager.GetActiveScene().name);
+    }
+
+    /// <summary>With 3 lives the win waits for the mermaid to cross; the unlocked level rises once, only from the newest level.</summary>
+    [Fact]
+    public void MermaidWinAndUnlockedLevel()
+    {
+        var player = PlayLevel1();
+        player.scores = 150;
+        Host.Run(0.5f);
+        Assert.True(Manager.isTienCa);
+        Assert.False(Shown("WinPopup"));
+        Assert.True(RunUntil(() => Shown("WinPopup"), 10f));
+        Assert.True(GameObject.Find("TienCa").transform.position.x >= 5f);
+        Host.Run(1f);
+        Assert.Equal(2, PlayerPrefs.GetInt("level"));
+
+        Host.Reset("Level1");
+        PlayerPrefs.DeleteAll();
+        player = PlayLevel1();
+        PlayerPrefs.SetInt("level", 5);
+        player.lifes = 1;
+        player.scores = 150;
+        Host.Run(1f);
+        Assert.True(Manager.endGame);
+        Assert.Equal(5, PlayerPrefs.GetInt("level"));
+    }
+
+    /// <summary>Rate levels show the rate popup and skip the full-screen ad; the gift popup opens when the unlocked level reaches 5.</summary>
+    [Fact]
+    public void RateAndGiftLevels()
+    {
+        PlayLevel1(level: 2);
+        Assert.True(GameObject.Find("PopupComplete").GetComponent<MenuGameCompleteScript>().rateObj.activeSelf);
+
+        Host.Reset("Level4");
+        PlayerPrefs.DeleteAll();
+        var player = PlayLevel1();
+        Manager.level = 4;
+        PlayerPrefs.SetInt("level", 4);
+        Level1.Popup<UnityEngine.UI.Image>(GameObject.Find("SettingGame"), "PopupGift", out SettingGame.instance.popupGift);
+        Assert.False(GameObject.Find("PopupComplete").GetComponent<MenuGameCompleteScript>().rateObj.activeSelf);
+        player.lifes = 1;
+        player.scores = 150;
+        Assert.True(RunUntil(() => GameObject.Find("PopupGift(Clone)") != null, 5f));
+        Assert.Equal(5, PlayerPrefs.GetInt("level"));
+    }
+
+    static void LoseAllLives(HealthScript player)
+    {
+        player.lifes = 0;
+        RunUntil(() => Active("PopupExtraLife") || Active("PopupGameOver"), 1f);
+        Host.Frame();
+    }
+
+    /// <summary>Job 12: at no lives the extra-life video gives a life back, twice; then game over with retry, map and menu.</summary>
+    [Fact]
+    public void LosingLevel1()
+    {
+        var player = PlayLevel1();
+        for (int offer = 0; offer < 2; offer++)
+        {
+            LoseAllLives(player);
+            Assert.NotNull(Active("PopupExtraLife"));
+            Assert.Equal(0f, Time.timeScale);
+            Assert.True(Host.Press("ButtonVideoLife"));
+            Host.Frame();
+            Assert.Equal((1, 1f), (player.lifes, Time.timeScale));
+            Assert.Null(Active("PopupExtraLife"));
+        }
+        LoseAllLives(player);
+        Assert.NotNull(Active("PopupGameOver"));
+        Assert.True(Manager.endGame);
+        Assert.Equal("Share", GameObject.Find("Label").GetComponent<UnityEngine.UI.Text>().text);
+        Host.Frame();
+        foreach (var (button, scene) in new[] { ("ButtonRetry", "Level1"), ("ButtonMap", "MapLoading2"), ("ButtonMenu", "Begin") })
+        {
+            Assert.True(Host.Press(button));
+            Host.Frame();
+            Assert.Equal(scene, SceneManager.GetActiveScene().name);
+            Host.Reset("Level1");
+            PlayerPrefs.DeleteAll();
+            player = PlayLevel1();
+            LoseAllLives(player);
+            Assert.True(Host.Press("ButtonCloseLife"));
+            Assert.True(RunUntil(() => Active("PopupGameOver"), 3f));
+            Host.Frame();
+        }
+    }
+
+    /// <summary>With ads removed the loss is final at once; skipping the level costs 1000 coins, with fewer the shop opens.</summary>
+    [Fact]
+    public void NoAdsLossAndSkipLevel()
+    {
+        var player = PlayLevel1();
+        PlayerPrefs.SetInt("NoAds", 1);
+        PlayerPrefs.SetInt("level", 4);
+        LoseAllLives(player);
+        Assert.Null(Active("PopupExtraLife"));
+        Assert.NotNull(Active("PopupGameOver"));
+        Host.Frame();
+        CoinManager.instance.UpdateCoin(999);
+        Assert.True(Host.Press("ButtonSkipLevel"));
+        Host.Frame();
+        Assert.NotNull(GameObject.Find("PopupShop(Clone)"));
+        Assert.Equal(4, PlayerPrefs.GetInt("level"));
+        CoinManager.instance.UpdateCoin(1);
+        Assert.True(Host.Press("ButtonSkipLevel"));
+        Host.Frame();
+        Assert.Equal((5, 0), (PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("coin")));
+        Assert.Equal("Level5", SceneManager.GetActiveScene().name);
+    }
+
+    /// <summary>Job 13: lives and score digits follow the fish; pause stops time; continue, options and back to the map.</summary>
+    [Fact]
+    public void HudAndPause()
+    {
+        var player = PlayLevel1();
+        var lives = Level1.Add<LifeScript>("Lives");
+        lives.sprites = Enumerable.Range(0, 4).Select(_ => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero)).ToArray();
+        lives.gameObject.AddComponent<SpriteRenderer>();
+        Level1.Activate();
+        player.scores = 1234;
+        player.lifes = 2;
+        Host.Run(0.5f);
+        Assert.Equal("2", GameObject.Find("TextLifes").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Same(lives.sprites[2], lives.GetComponent<SpriteRenderer>().sprite);
+        Assert.Equal("001234", string.Concat(Enumerable.Range(0, 6).Select(k => GameObject.Find("Point" + k).GetComponent<PointScript>().hang)));
+
+        Assert.True(Host.Press("ButtonPause"));
+        Assert.Equal(0f, Time.timeScale);
+        Host.Frame();
+        Assert.True(Host.Press("ButtonOptionPause"));
+        Assert.NotNull(Active("PopupOption"));
+        Assert.Null(Active("PopupPause"));
+        GameObject.Find("MenuTopRight").GetComponent<MenuTopRight>().clickPause();
+        Host.Frame();
+        Assert.True(Host.Press("ButtonContinuePause"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Null(Active("PopupPause"));
+        GameObject.Find("MenuTopRight").GetComponent<MenuTopRight>().clickPause();
+        Host.Frame();
+        Assert.True(Host.Press("ButtonBackPause"));
+        Host.Frame();
+        Assert.Equal(("MapLoading2", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));
+    }
+}
