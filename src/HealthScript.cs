@@ -507,7 +507,7 @@ public class HealthScript : MonoBehaviour {
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
                         gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }

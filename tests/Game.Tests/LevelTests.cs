@@ -19,7 +19,9 @@ public class LevelTests : GameTest
         var player = PlayLevel1(spawn: true);
         Host.Run(0.2f);
         Assert.Equal(4, Spawner.numberFish1curnet);
-        Assert.NotNull(GameObject.Find("1004"));
+        var big = GameObject.Find("1004");
+        big.AddComponent<FishScript_1>().timeFllow = 0.5f;
+        Vector3 start = big.transform.position;
 
         float x = player.transform.position.x;
         Host.Touch(new Vector2(427, 240), TouchPhase.Began);
@@ -29,6 +31,9 @@ public class LevelTests : GameTest
         Host.Frame();
         Host.EndTouch();
         Assert.InRange(player.transform.position.x - x, 2.0f, 2.2f);
+        Assert.NotEqual(start, big.transform.position);
+        Host.Run(0.6f);
+        Assert.Equal((Vector2)player.transform.position, big.GetComponent<FishScript>().taget);
 
         Spawner.maxNumbers = new int[4];
         var prey = Fish(1, player.transform.position.x + 0.6f, player.transform.position.y);
@@ -58,6 +63,77 @@ public class LevelTests : GameTest
         Host.Run(0.3f);
         Assert.Equal(7, player.level);
         Assert.Equal(1.8f * 0.7f, player.transform.localScale.x, 3);
+
+        Manager.level = 23;
+        var add10 = GameObject.Find("AddFish").AddComponent<AddFishLevel10>();
+        (add10.maxScoreFishPlayer, add10.scoreFish3, add10.scoreFish4, add10.prefabs) = (150, 4, 6, new GameObject[0]);
+        player.level = 5;
+        player.transform.localScale = Vector3.one;
+        player.checkAddFish(player, player.gameObject);
+        Assert.Equal(1.8f * 0.7f, player.transform.localScale.x, 3);
+    }
+
+    /// <summary>Items: speed up, a 1-up adds a third of the level's score, a pearl adds its points and comes back, a flower widens the light.</summary>
+    [Fact]
+    public void ItemsSpeedUpAddScoreAndWidenLight()
+    {
+        var player = PlayLevel1();
+        var control = player.GetComponent<FishPlayerScript>();
+        float speed = control.speed;
+        var light = Level1.Add<LightScript>("lightPlayer");
+        light.gameObject.AddComponent<Light>();
+        (light.spotAngle, light.spotAngleMin) = (30, 20);
+        var item = Level1.Add<ItemSpeedScript>("ItemSpeed");
+        item.prefabThunder = Host.Prefab("Thunder").transform;
+        var up = Level1.Add<Up1Level>("Up1", Level1.Obj("Food"));
+        up.prefabPraticle = Host.Prefab("Sparks").transform;
+        var trai = Level1.Add<TraiNewScript>("Trai");
+        var pearl = Level1.Add<NgocScript>("Ngoc");
+        (pearl.trai, pearl.point, pearl.scoreFishPrefab, trai.pearl, trai.delay) = (trai.gameObject, 40, Level1.Digits("Score", "scoreFish"), pearl.gameObject, 1f);
+        var flower = Level1.Add<HoaSangScript>("HoaSang");
+        flower.gameObject.AddComponent<Rigidbody2D>();
+        up.transform.parent.position = new Vector3(0.28f, 0, 0);
+        foreach (var go in new Component[] { item, up, pearl, flower })
+            (go.transform.position, go.gameObject.AddComponent<BoxCollider2D>().size) = (new Vector3(0.28f, 0, 0), new Vector2(0.3f, 0.3f));
+        Level1.Activate();
+        Host.Run(0.2f);
+        Assert.Equal((speed * 1.5f, true), (control.speed, control.isUpSpeed));
+        Assert.Equal(150 / 3 + 40, player.scores);
+        Assert.Equal(5, player.level);
+        Assert.False(item);
+        Assert.False(GameObject.Find("Food"));
+        Assert.False(pearl.gameObject.activeSelf);
+        Assert.True(light.spotAngle > 40);
+        Assert.Equal(player.transform.position.x, light.transform.position.x);
+        player.transform.position = new Vector3(3, 3, 0);
+        Host.Run(1.2f);
+        Assert.True(pearl.gameObject.activeSelf);
+        Assert.Equal(-1, trai.type);
+    }
+
+    /// <summary>On levels 7-8 an eaten group gives its score and the spawner sends a new group.</summary>
+    [Fact]
+    public void EatenGroupGivesItsScore()
+    {
+        var player = PlayLevel1();
+        Manager.level = 7;
+        var group = Host.Prefab("GroupFish1").AddComponent<GroupFishScript>();
+        (group.numberFish, group.scoreGr, group.scoreFishPrefab) = (1, 50, Level1.Digits("Score", "scoreFish"));
+        var member = Level1.Fish(Level1.Obj("1001", group.gameObject), 1, 0.8f);
+        member.GetComponent<HealthScript>().scoreFishPrefab = group.scoreFishPrefab;
+        member.AddComponent<FishScript>().inGroup = true;
+        var spawner = GameObject.Find("AddFish").AddComponent<AddFishLevel4>();
+        (spawner.prefabs, spawner.maxNumbers) = (new GameObject[] { null, null, null, null, null, group.gameObject }, new int[6]);
+        spawner.maxNumbers[5] = 1;
+        Host.Frame();
+        var swimming = GameObject.Find("GroupFish1(Clone)");
+        swimming.transform.position = new Vector3(0.6f, 0, 0);
+        swimming.transform.GetChild(0).GetComponent<FishScript>().enabled = false;
+        Assert.True(RunUntil(() => !swimming, 1f));
+        Assert.Equal(60, player.scores);
+        Host.Frame();
+        Assert.Equal(1, spawner.numberGroupFish1curnet);
+        Assert.NotNull(GameObject.Find("GroupFish1(Clone)"));
     }
 
     /// <summary>A bigger fish costs a life and drops the score to its band; no second life is lost in the grace time.</summary>
@@ -117,7 +193,8 @@ public class LevelTests : GameTest
         Assert.Equal((2, 157, 15), (PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("Score"), PlayerPrefs.GetInt("coin")));
         Assert.True(RunUntil(() => Shown("PopupComplete"), 4f));
         Assert.Contains("15", GameObject.Find("TextCoinWin").GetComponent<UnityEngine.UI.Text>().text);
-        Assert.NotNull(GameObject.Find("Canvas").transform.Find("PanelYourScoreWin(Clone)"));
+        var panel = GameObject.Find("Canvas").transform.Find("PanelYourScoreWin(Clone)");
+        Assert.True(RunUntil(() => panel.GetComponent<ScoreWin>().textScore.text == "157", 3f));
         Assert.True(Host.Press("ButtonContinue"));
         Host.Frame();
         Assert.Equal("Level2", SceneManager.GetActiveScene().name);
