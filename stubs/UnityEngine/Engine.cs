@@ -320,7 +320,7 @@ namespace UnityEngine
                 var fresh = Behaviours().Where(b => b.awoken && !b.started).ToList();
                 if (fresh.Count == 0) return;
                 foreach (var b in fresh)
-                    if (!b.started && !b.destroyed) { b.started = true; Send(b, "Start"); }
+                    if (!b.started && !b.destroyed && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; Send(b, "Start"); }
             }
         }
 
@@ -335,6 +335,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
+            foreach (var c in objects.SelectMany(g => g.components)) c.destroyed = true;
             foreach (var go in objects) go.destroyed = true;
             objects.Clear();
             routines.Clear();
