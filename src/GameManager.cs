@@ -317,9 +317,8 @@ public class GameManager : MonoBehaviour {
     void SetScoreEndGame(){
         int maxLv = PlayerPrefs.GetInt ("level");
         int scoreCurrent = PlayerPrefs.GetInt ("Score");
-        // Score was already saved with this level added, so adding scores again counts it twice in
-        // the leaderboard value only; the value is not saved.
-        int newScore =  scoreCurrent + GameObject.FindGameObjectWithTag ("Player").GetComponent<HealthScript>().scores;
+        // Score was already saved with this level added, so it is the leaderboard value as it is.
+        int newScore =  scoreCurrent;
         FindObjectOfType<MenuGameCompleteScript> ().SetCoinWin ();
 
         GoogleLeaderboard.instance.OnAddScoreToLeaderBorad (newScore);
