@@ -310,14 +310,21 @@ public class LevelTests : GameTest
         Assert.Equal("Level5", SceneManager.GetActiveScene().name);
     }
 
-    /// <summary>Job 13: lives and score digits follow the fish; pause stops time; continue, options and back to the map.</summary>
+    /// <summary>Job 13: lives and score digits follow the fish; pause (button or tap) stops time; continue, options and back to the map.</summary>
     [Fact]
     public void HudAndPause()
     {
-        var player = PlayLevel1();
+        var player = PlayLevel1(5000);
         var lives = Level1.Add<LifeScript>("Lives");
         lives.sprites = Enumerable.Range(0, 4).Select(_ => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero)).ToArray();
         lives.gameObject.AddComponent<SpriteRenderer>();
+        var tap = Level1.Add<MenuPlayingScript>("PauseTap");
+        (tap.pausePopUp, tap.transform.position) = (GameObject.Find("MenuTopRight").GetComponent<MenuTopRight>().pausePopUp, new Vector3(7, 4, 0));
+        tap.gameObject.AddComponent<BoxCollider2D>();
+        var options = tap.pausePopUp.GetComponent<MenuPause>().popupOption.AddComponent<MenuOptionPlay>();
+        options.optionPanel = options.gameObject;
+        (options.back, options.btTouch, options.btGamepad) = (Level1.Btn("ButtonBackOption", options.gameObject), Level1.Btn("ButtonTouchOption", options.gameObject), Level1.Btn("ButtonGamepadOption", options.gameObject));
+        (options.btMusicBg, options.btSoundFx, options.btSensor) = (Level1.Btn("ButtonMusicOption", options.gameObject), Level1.Btn("ButtonSoundOption", options.gameObject), Level1.Btn("ButtonSensorOption", options.gameObject));
         Level1.Activate();
         player.scores = 1234;
         player.lifes = 2;
@@ -329,18 +336,43 @@ public class LevelTests : GameTest
         Assert.True(Host.Press("ButtonPause"));
         Assert.Equal(0f, Time.timeScale);
         Host.Frame();
-        Assert.True(Host.Press("ButtonOptionPause"));
-        Assert.NotNull(Active("PopupOption"));
-        Assert.Null(Active("PopupPause"));
-        GameObject.Find("MenuTopRight").GetComponent<MenuTopRight>().clickPause();
-        Host.Frame();
         Assert.True(Host.Press("ButtonContinuePause"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Null(Active("PopupPause"));
+        Host.Click(new Vector2((7 / 8.896f + 1) / 2 * 854, (4 / 5f + 1) / 2 * 480));
+        Host.Frame();
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Host.Press("ButtonOptionPause"));
+        Host.Frame();
+        Assert.Null(Active("PopupPause"));
+        Assert.True(Host.Press("ButtonSoundOption") && Host.Press("ButtonGamepadOption"));
+        Assert.Equal((2, 3), (PlayerPrefs.GetInt("sound_fx"), PlayerPrefs.GetInt("typeControler")));
+        Assert.True(Host.Press("ButtonBackOption"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Null(Active("PopupOption"));
+        Assert.True(player.GetComponent<FishJoystick>().joystick.gameObject.activeSelf);
         GameObject.Find("MenuTopRight").GetComponent<MenuTopRight>().clickPause();
         Host.Frame();
         Assert.True(Host.Press("ButtonBackPause"));
         Host.Frame();
         Assert.Equal(("MapLoading2", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));
+    }
+
+    /// <summary>Job 14: the drag-delta touch control moves the fish by each step of the finger and stops when it lifts.</summary>
+    [Fact]
+    public void DragDeltasMoveTheFish()
+    {
+        var player = PlayLevel1();
+        player.GetComponent<FishPlayerScript>().enabled = false;
+        var control = player.gameObject.AddComponent<FishPlayerNew>();
+        (control.speed, control.joyStick) = (3, player.GetComponent<FishJoystick>().joystick.gameObject);
+        Host.Touch(new Vector2(100, 100), TouchPhase.Began);
+        Host.Frame();
+        for (int px = 110; px <= 200; px += 10) { Host.Touch(new Vector2(px, 100), TouchPhase.Moved); Host.Frame(); }
+        Assert.InRange(player.transform.position.x, 1.5f, 1.7f);
+        Host.Touch(new Vector2(200, 100), TouchPhase.Ended);
+        Host.Run(0.5f);
+        Assert.InRange(player.transform.position.x, 1.5f, 1.9f);
+        Assert.False(control.joyStick.activeSelf);
     }
 }
