@@ -7,8 +7,8 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1f;
-        public void AddForce(Vector2 force) => velocity += force / mass * Time.fixedDeltaTime;
+        /// <summary>A force over one fixed step, on a body of mass 1.</summary>
+        public void AddForce(Vector2 force) => velocity += force * Time.fixedDeltaTime;
     }
 
     public class Collider2D : Behaviour

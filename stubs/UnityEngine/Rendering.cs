@@ -6,12 +6,12 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5f;
 
         /// <summary>The first active camera tagged MainCamera.</summary>
         public static Camera main => Engine.Live().Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
+        /// <summary>An orthographic camera: the screen spans 2 x orthographicSize in height.</summary>
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
             float h = orthographicSize, w = h * Screen.width / Screen.height;
