@@ -112,6 +112,31 @@ public static class Level1
         Add<Purchaser>("Purchaser");
     }
 
+    /// <summary>The screen point where Camera.main shows a world point.</summary>
+    public static Vector2 ScreenPoint(Vector3 world)
+    {
+        var cam = Camera.main;
+        Vector3 d = world - cam.transform.position;
+        float h = cam.orthographicSize, w = h * Screen.width / Screen.height;
+        return new Vector2((d.x / w + 1) / 2 * Screen.width, (d.y / h + 1) / 2 * Screen.height);
+    }
+
+    /// <summary>Finger 0 goes down at from, moves to to in steps of 10 pixels a frame, and lifts.</summary>
+    public static void Drag(Vector2 from, Vector2 to)
+    {
+        Host.Touch(from, TouchPhase.Began);
+        Host.Frame();
+        for (Vector2 step = (to - from) / System.Math.Max(1, (int)((to - from).magnitude / 10)); ; from += step)
+        {
+            Host.Touch(from, TouchPhase.Moved);
+            Host.Frame();
+            if ((to - from).magnitude < 1f) break;
+        }
+        Host.Touch(from, TouchPhase.Ended);
+        Host.Frame();
+        Host.EndTouch();
+    }
+
     /// <summary>Leaves a built root inactive when the rest is activated.</summary>
     public static void Hidden(GameObject go) => roots.Remove(go);
 

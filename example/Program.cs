@@ -51,22 +51,7 @@ public static class Program
     static void Drag(Vector2 target)
     {
         var player = GameObject.FindGameObjectWithTag("Player");
-        if (player == null) return;
-        var cam = Camera.main;
-        Vector3 d = player.transform.position - cam.transform.position;
-        float h = cam.orthographicSize, w = h * Screen.width / Screen.height;
-        var finger = new Vector2((d.x / w + 1) / 2 * Screen.width, (d.y / h + 1) / 2 * Screen.height);
-        Host.Touch(finger, TouchPhase.Began);
-        Host.Frame();
-        for (Vector2 step = (target - finger) / Math.Max(1, (int)((target - finger).magnitude / 10)); ; finger += step)
-        {
-            Host.Touch(finger, TouchPhase.Moved);
-            Host.Frame();
-            if ((target - finger).magnitude < 1f) break;
-        }
-        Host.Touch(finger, TouchPhase.Ended);
-        Host.Frame();
-        Host.EndTouch();
+        if (player != null) Level1.Drag(Level1.ScreenPoint(player.transform.position), target);
     }
 
     static string State()

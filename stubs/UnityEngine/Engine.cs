@@ -208,7 +208,7 @@ namespace UnityEngine
             t.localScale = source.transform.localScale;
             if (parent != null)
             {
-                typeof(Transform).GetField("parentTransform", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, parent);
+                t.parentTransform = parent;
                 parent.children.Add(t);
             }
             foreach (var c in source.components.Where(c => !(c is Transform) && !c.destroyed))

@@ -137,7 +137,7 @@ namespace UnityEngine
 
     public class Transform : Component, IEnumerable
     {
-        Transform parentTransform;
+        internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -48,6 +49,27 @@ public abstract class GameTest
         count.SetValue(Spawner, (int)count.GetValue(Spawner) + 1);
         return fish.GetComponent<HealthScript>();
     }
+
+    /// <summary>What the game and the stand-ins print while act runs.</summary>
+    protected static string Output(System.Action act)
+    {
+        var old = System.Console.Out;
+        var w = new System.IO.StringWriter();
+        System.Console.SetOut(w);
+        try { act(); } finally { System.Console.SetOut(old); }
+        return w.ToString();
+    }
+
+    /// <summary>A mouse tap on a world point, then a frame.</summary>
+    protected static void Tap(float x, float y)
+    {
+        Host.Click(Level1.ScreenPoint(new Vector3(x, y)));
+        Host.Frame();
+    }
+
+    /// <summary>Sprites told apart from each other.</summary>
+    protected static Sprite[] DistinctSprites(int n) =>
+        Enumerable.Range(0, n).Select(_ => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero)).ToArray();
 
     /// <summary>Runs frames until the condition holds or the seconds run out.</summary>
     protected static bool RunUntil(System.Func<bool> done, float seconds = 10f)

@@ -24,12 +24,7 @@ public class LevelTests : GameTest
         Vector3 start = big.transform.position;
 
         float x = player.transform.position.x;
-        Host.Touch(new Vector2(427, 240), TouchPhase.Began);
-        Host.Frame();
-        for (int px = 427; px <= 527; px += 10) { Host.Touch(new Vector2(px, 240), TouchPhase.Moved); Host.Frame(); }
-        Host.Touch(new Vector2(527, 240), TouchPhase.Ended);
-        Host.Frame();
-        Host.EndTouch();
+        Level1.Drag(new Vector2(427, 240), new Vector2(527, 240));
         Assert.InRange(player.transform.position.x - x, 2.0f, 2.2f);
         Assert.NotEqual(start, big.transform.position);
         Host.Run(0.6f);
@@ -316,7 +311,7 @@ public class LevelTests : GameTest
     {
         var player = PlayLevel1(5000);
         var lives = Level1.Add<LifeScript>("Lives");
-        lives.sprites = Enumerable.Range(0, 4).Select(_ => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero)).ToArray();
+        lives.sprites = DistinctSprites(4);
         lives.gameObject.AddComponent<SpriteRenderer>();
         var tap = Level1.Add<MenuPlayingScript>("PauseTap");
         (tap.pausePopUp, tap.transform.position) = (GameObject.Find("MenuTopRight").GetComponent<MenuTopRight>().pausePopUp, new Vector3(7, 4, 0));
@@ -339,8 +334,7 @@ public class LevelTests : GameTest
         Assert.True(Host.Press("ButtonContinuePause"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Null(Active("PopupPause"));
-        Host.Click(new Vector2((7 / 8.896f + 1) / 2 * 854, (4 / 5f + 1) / 2 * 480));
-        Host.Frame();
+        Tap(7, 4);
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Host.Press("ButtonOptionPause"));
         Host.Frame();

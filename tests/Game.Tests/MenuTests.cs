@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -16,7 +15,7 @@ using static Level1;
 /// <summary>Menu jobs 1-9 and their rules, in scenes built as the host builds them.</summary>
 public class MenuTests : GameTest, IDisposable
 {
-    static readonly Sprite[] Flags = Enumerable.Range(0, 19).Select(_ => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero)).ToArray();
+    static readonly Sprite[] Flags = DistinctSprites(19);
     const string DayFormat = "MM/dd/yyyy HH:mm:ss";
     static string Scene => SceneManager.GetActiveScene().name;
     static int Pref(string key) => PlayerPrefs.GetInt(key);
@@ -33,17 +32,6 @@ public class MenuTests : GameTest, IDisposable
     static Button Wire(string name, GameObject parent, UnityAction click) { var b = Btn(name, parent); b.onClick.AddListener(click); return b; }
 
     static void Go(string button) { Host.Press(button); Host.Frame(); }
-
-    static string Out(Action act)
-    {
-        var old = Console.Out;
-        var w = new StringWriter();
-        Console.SetOut(w);
-        try { act(); } finally { Console.SetOut(old); }
-        return w.ToString();
-    }
-
-    static void Tap(float x, float y) { Host.Click(new Vector2((x * 480 / 5 / 854 + 1) * 427, (y / 5 + 1) * 240)); Host.Frame(); }
 
     static void Tile(GameObject popup, TypeGift type, int i)
     {
@@ -174,7 +162,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Same(Flags[18], Flag);
         Assert.True(Host.Press("ButtonSetLanguage") && Host.Press("ButtonCloseLanguage"));
         Assert.False(Shown("ScrollVewLanguage"));
-        var log = Out(() => Assert.All(new[] { "ButtonRate", "ButtonInvite", "ButtonRemoveAds", "ButtonArchiment" }, b => Assert.True(Host.Press(b))));
+        var log = Output(() => Assert.All(new[] { "ButtonRate", "ButtonInvite", "ButtonRemoveAds", "ButtonArchiment" }, b => Assert.True(Host.Press(b))));
         Assert.All(new[] { "OpenURL: market://details?id=com.velneto.fisheatfish", "FB app request: Fun Game Fish", "Store purchase com.soldenia.fishfrenzy.RemoveAds: not paid" }, e => Assert.Contains(e, log));
         Assert.Equal("Canvas", GameObject.Find("PopupGift(Clone)").transform.parent.name);
         Assert.False(Host.Press("ButtonRestoreMenu"));
@@ -316,7 +304,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal("Canvas", GameObject.Find("PopupShop(Clone)").transform.parent.name);
         Assert.False(Host.Press("ButtonRestore"));
         var buttons = new[] { "Button5000", "Button12000", "Button25000", "Button100000", "ButtonUnlockScene", "ButtonUnlockFish", "ButtonUnlockAll", "ButtonRestoreMap" };
-        Assert.Equal(8, Regex.Matches(Out(() => Assert.All(buttons, b => Assert.True(Host.Press(b)))), "not paid").Count);
+        Assert.Equal(8, Regex.Matches(Output(() => Assert.All(buttons, b => Assert.True(Host.Press(b)))), "not paid").Count);
         Assert.Equal((0, 1), (Coins, Pref("level")));
         Assert.DoesNotContain(Enumerable.Range(1, 9), i => Pref("keyScene" + i) == 1 || Pref("keyFish" + i) == 1);
         Go("ButtonClosePopupShop");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using SmartLocalization;
@@ -13,17 +12,6 @@ public class ServiceTests : GameTest, IDisposable
 {
     public void Dispose() => LanguageManager.Instance.ChangeLanguage("en");
 
-    static string Output(Action act)
-    {
-        var old = Console.Out;
-        var w = new StringWriter();
-        Console.SetOut(w);
-        try { act(); } finally { Console.SetOut(old); }
-        return w.ToString();
-    }
-
-    static Vector2 Px(float x, float y) => new Vector2((x / (5f * 854 / 480) + 1) / 2 * 854, (y / 5f + 1) / 2 * 480);
-
     static MenuControls Controls()
     {
         var m = Level1.Add<MenuControls>("PanelControl");
@@ -34,16 +22,6 @@ public class ServiceTests : GameTest, IDisposable
     }
 
     static Joystick Stick(HealthScript player) => player.GetComponent<FishJoystick>().joystick;
-
-    static void Drag(Vector2 from, float dx)
-    {
-        Host.Touch(from, TouchPhase.Began);
-        Host.Frame();
-        for (int i = 1; i <= 10; i++) { Host.Touch(from + new Vector2(dx * i / 10, 0), TouchPhase.Moved); Host.Frame(); }
-        Host.Touch(from + new Vector2(dx, 0), TouchPhase.Ended);
-        Host.Frame();
-        Host.EndTouch();
-    }
 
     /// <summary>Job 14: the level's control menu saves and colours the type; stick, tilt and drag each move the fish.</summary>
     [Fact]
@@ -81,7 +59,7 @@ public class ServiceTests : GameTest, IDisposable
         Host.Press("ButtonTouch");
         Assert.Equal(1, PlayerPrefs.GetInt("typeControler"));
         var p = player.transform.position;
-        Drag(Px(p.x, p.y), 100);
+        Level1.Drag(Level1.ScreenPoint(p), Level1.ScreenPoint(p) + new Vector2(100, 0));
         Assert.InRange(player.transform.position.x - p.x, 1.5f, 2.2f);
         Assert.Empty(Host.Exceptions);
     }
@@ -183,7 +161,7 @@ public class ServiceTests : GameTest, IDisposable
         return tile;
     }
 
-    static string Tap(float x, float y) => Output(() => { Host.Click(Px(x, y)); Host.Frame(); });
+    static string TapLog(float x, float y) => Output(() => Tap(x, y));
 
     /// <summary>Job 16: a tapped more-games tile or image ad opens its own link; the image ad then hides.</summary>
     [Fact]
@@ -196,10 +174,10 @@ public class ServiceTests : GameTest, IDisposable
         ad.link = "https://ad";
         Level1.Activate();
         Host.Frame();
-        var o = Tap(-4, 0);
+        var o = TapLog(-4, 0);
         Assert.Contains("OpenURL: https://tile", o);
         Assert.DoesNotContain("https://ad", o);
-        Assert.Contains("OpenURL: https://ad", Tap(4, 0));
+        Assert.Contains("OpenURL: https://ad", TapLog(4, 0));
         Assert.False(ad.gameObject.activeSelf);
     }
 
@@ -215,9 +193,9 @@ public class ServiceTests : GameTest, IDisposable
         Tile<MenuPopUpQuangCao>("Tile", -4, 0).link = "https://tile";
         Level1.Activate();
         Host.Frame();
-        Assert.DoesNotContain("OpenURL", Tap(0, -3));
+        Assert.DoesNotContain("OpenURL", TapLog(0, -3));
         Assert.True(panel.activeSelf);
-        Assert.DoesNotContain("OpenURL", Tap(0, 3));
+        Assert.DoesNotContain("OpenURL", TapLog(0, 3));
         Assert.False(panel.activeSelf);
     }
 
