@@ -19,10 +19,10 @@ public class NotifiManager : MonoBehaviour {
 	string content = "Your fish is hungry, play now !";
 	void Awake () 
 	{
-		// A later duplicate keeps running alongside the first one; Instance keeps pointing to the
-		// first.
+		// A later duplicate removes itself; Instance keeps pointing to the first.
 		if (Instance != null) 
 		{
+			Destroy(gameObject);
 		}
 		else
 		{

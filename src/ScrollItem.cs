@@ -15,9 +15,9 @@ public class ScrollItem : MonoBehaviour
     public DynamicScrollView dynamicScrollView;
     // Use this for initialization
     //bắt các sự kiện của Button
-    void OnEnable()
+    void Start()
     {
-        // The click listener is added every time the row is enabled.
+        // Added once, so a row enabled again still runs one click.
         buttonSetLanguage.onClick.AddListener(CLickSetLanguage);
     }
     public void CLickSetLanguage()

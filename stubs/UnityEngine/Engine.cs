@@ -320,9 +320,13 @@ namespace UnityEngine
                 var fresh = Behaviours().Where(b => b.awoken && !b.started).ToList();
                 if (fresh.Count == 0) return;
                 foreach (var b in fresh)
-                    if (!b.started && !b.destroyed && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; Send(b, "Start"); }
+                    if (!b.started && !b.destroyed && b.enabled && b.gameObject.activeInHierarchy && !Dying(b)) { b.started = true; Send(b, "Start"); }
             }
         }
+
+        /// <summary>Destroyed already this frame (e.g. in its Awake), so it gets no Start.</summary>
+        static bool Dying(MonoBehaviour b) =>
+            destroys.Any(d => d.due <= clock + 1e-6 && (ReferenceEquals(d.obj, b) || ReferenceEquals(d.obj, b.gameObject)));
 
         static void LoadScene()
         {

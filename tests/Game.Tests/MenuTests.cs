@@ -188,6 +188,18 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal("Đạt màn 5 để nhận cá mới", Gift("GiftFish1").text.text);
     }
 
+    /// <summary>Rule: a list opened again runs one click per tap, and the language chosen then applies.</summary>
+    [Fact]
+    public void ReopenedListAppliesLanguage()
+    {
+        OpenLanguages();
+        Row(18).buttonSetLanguage.onClick.Invoke();
+        Go("ButtonSetLanguage");
+        Row(3).buttonSetLanguage.onClick.Invoke();
+        Assert.Equal((3, Flags[3], false), (Pref("Language"), Flag, Shown("ScrollVewLanguage")));
+        Assert.Equal("Reach level 5 to get a new fish", Gift("GiftFish1").text.text);
+    }
+
     /// <summary>Rule: a language with no file is saved and flagged but keeps the current texts.</summary>
     [Fact]
     public void LanguageWithoutFileKeepsTexts()

@@ -227,6 +227,20 @@ public class ServiceTests : GameTest, IDisposable
         Assert.Contains("in 23:00:00: Fish Hungry ! - Your fish is hungry, play now !", Reminders(0));
     }
 
+    /// <summary>Rule: back on the menu, the kept reminder manager stays and the scene's copy schedules nothing.</summary>
+    [Fact]
+    public void MenuReturnAddsNoReminders()
+    {
+        Reminders(3);
+        var first = NotifiManager.Instance;
+        SceneManager.LoadScene("Begin");
+        Host.Frame();
+        Level1.Add<NotifiManager>("NotifiManager");
+        Level1.Activate();
+        Assert.DoesNotContain("Notification", Output(() => Host.Frame()));
+        Assert.True(first != null && NotifiManager.Instance == first);
+    }
+
     /// <summary>Job 18: screenshot shares capture at the end of the frame without error; postFace shares the link for 100 coins.</summary>
     [Fact]
     public void SharingScreenshotsAndLink()
