@@ -3,6 +3,8 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
+using SmartLocalization;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.Events;
@@ -200,14 +202,21 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal("Reach level 5 to get a new fish", Gift("GiftFish1").text.text);
     }
 
-    /// <summary>Rule: a language with no file is saved and flagged but keeps the current texts.</summary>
+    /// <summary>Rule: every row of the list loads a language file holding every English key, none empty.</summary>
     [Fact]
-    public void LanguageWithoutFileKeepsTexts()
+    public void EveryListedLanguageHasAFullFile()
     {
+        var keys = XDocument.Load(AppContext.BaseDirectory + "Resources/SmartLocalizationLanguage/Language.en.resx").Root.Elements("data").Select(d => (string)d.Attribute("name")).ToList();
         OpenLanguages();
-        Row(4).buttonSetLanguage.onClick.Invoke();
-        Assert.Equal((4, Flags[4]), (Pref("Language"), Flag));
-        Assert.Equal("Reach level 5 to get a new fish", Gift("GiftFish1").text.text);
+        int loads = 0;
+        LanguageManager.Instance.OnChangeLanguage += _ => loads++;
+        for (int i = 0; i < Flags.Length; i++)
+        {
+            Go("ButtonSetLanguage");
+            Row(i).buttonSetLanguage.onClick.Invoke();
+            Assert.Equal(i + 1, loads);
+            Assert.All(keys, k => Assert.NotEmpty(LanguageManager.Instance.GetTextValue(k)));
+        }
     }
 
     /// <summary>Job 3: taps switch the control type, toggle music and sound, saved; back goes to the menu.</summary>

@@ -217,14 +217,12 @@ public class ServiceTests : GameTest, IDisposable
         Assert.Contains("in 23:00:00: Cá đói rồi! - Cá của bạn đang đói, chơi ngay!", o);
     }
 
-    /// <summary>An unknown language index gives English reminders; a language with no file keeps the built-in text.</summary>
+    /// <summary>An unknown language index gives English reminders.</summary>
     [Fact]
     public void RemindersFallBackToEnglish()
     {
         LanguageManager.Instance.ChangeLanguage("vi");
         Assert.Contains("in 04:00:00: Fish Hungry! - Your fish is hungry, play now!", Reminders(25));
-        LanguageManager.Instance.ChangeLanguage("vi");
-        Assert.Contains("in 23:00:00: Fish Hungry ! - Your fish is hungry, play now !", Reminders(0));
     }
 
     /// <summary>Rule: back on the menu, the kept reminder manager stays and the scene's copy schedules nothing.</summary>
