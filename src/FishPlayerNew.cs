@@ -65,9 +65,7 @@ public class FishPlayerNew : MonoBehaviour {
 
         if(timeUpSpeed > 0)
         {
-            // Counts down with the fixed step rather than the frame time, so the boost lasts a
-            // number of frames, not a fixed number of seconds.
-            timeUpSpeed -= Time.fixedDeltaTime;
+            timeUpSpeed -= Time.deltaTime;
         }
         else if(isUpSpeed)
         {
@@ -156,10 +154,9 @@ public class FishPlayerNew : MonoBehaviour {
 
         if(PlayerPrefs.GetInt("typeControler") == 1 && !gameManager.endGame)
         {
-            // The facing flag is read from FishPlayerScript, so that component must sit on the
-            // same object. When flipped, local X points the other way, so X is negated to keep
-            // world movement matching the drag.
-            if (gameObject.GetComponent<FishPlayerScript>().quayDau == true)
+            // When flipped, local X points the other way, so X is negated to keep world movement
+            // matching the drag.
+            if (quayDau == true)
             {
                 transform.Translate(new Vector3(-deriction.x * Time.deltaTime * speed, deriction.y * Time.deltaTime * speed));
             }

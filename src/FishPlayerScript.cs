@@ -93,9 +93,9 @@ public class FishPlayerScript : MonoBehaviour {
         float areaAvg = areaNew1 + (areaNew2 - areaNew1) / 2f;
 
         float scale = transform.localScale.x;
-        // Divides by the current area squared, not by the area, so the result depends on the
-        // absolute sprite size.
-        float newScale = (areaAvg * scale * scale) / (areaModelNew * areaModelNew);
+        // Area grows with the square of the scale, so the scale changes by the square root of
+        // the area ratio.
+        float newScale = scale * Mathf.Sqrt(areaAvg / areaModelNew);
 
         Debug.Log("size new : " + newScale);
 
@@ -106,7 +106,7 @@ public class FishPlayerScript : MonoBehaviour {
 	void Update () {
         if (timeUpSpeed > 0)
         {
-            timeUpSpeed -= Time.fixedDeltaTime;
+            timeUpSpeed -= Time.deltaTime;
         }else if (isUpSpeed)
         {
             isUpSpeed = false;

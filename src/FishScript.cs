@@ -123,9 +123,8 @@ public class FishScript : MonoBehaviour {
             
 
             Vector2 location = new Vector2(myTransform.position.x, myTransform.position.y);
-            // myVelocity is read once in Awake, so steering always starts from that captured
-            // velocity, not the current body velocity.
-            velocity = myVelocity;
+            // Steering starts from the current body velocity.
+            velocity = GetComponent<Rigidbody2D>().velocity;
 
             // Random.Range with ints excludes the upper bound, so the multiplier is 1 or 2.
             float maxspeed = speed * Random.Range(1,3);
@@ -138,7 +137,7 @@ public class FishScript : MonoBehaviour {
             Vector2 desired = new Vector2(target.x - location.x, target.y - location.y);
             desired = new Vector2(target.x - location.x, target.y - location.y);
             desired.Normalize();
-            desired *= maxspeed * speed;
+            desired *= maxspeed;
             
             Vector2 steer = new Vector2(desired.x - velocity.x, desired.y - velocity.y);
             if (gameObject.GetComponent<HealthScript>().die1 == false)
@@ -240,20 +239,18 @@ public class FishScript : MonoBehaviour {
     }
 
 /// <summary>
-/// Returns a unit direction scaled by min(1, maxLength / squared length). Example: length 2 with
-/// max 0.4 gives 0.4/4 = 0.1. A zero vector gives a zero result.
+/// Shortens the vector to maxLength when it is longer; a shorter one is returned as it is.
+/// Example: length 2 with max 0.4 gives length 0.4. A zero vector gives a zero result.
 /// </summary>
 private Vector2 TruncateVector(Vector2 a, float maxLength)
     {
         
 
-        float maxLengthSq = a.SqrMagnitude();
+        float length = a.magnitude;
 
-        float ratio = (maxLength) / maxLengthSq;
+        float ratio = (maxLength) / length;
 
         ratio = ratio < 1f ? ratio : 1f;
-
-        a.Normalize();
 
         a.x = a.x * ratio;
         a.y = a.y * ratio;

@@ -6,11 +6,13 @@ public class FixSize : MonoBehaviour {
 
     public float sizeDefault = 1f;
     /// <summary>
-    /// Field initializers run when the object is built, so the screen ratio comes from that moment.
+    /// Read in Start, since the screen can't be read from a field initializer.
     /// </summary>
-    float screenRatio = (float)Screen.width / (float)Screen.height;
+    float screenRatio;
     float targetRatio = 854f/480f;
     void Start () {
+        screenRatio = (float)Screen.width / (float)Screen.height;
+        StartCoroutine(SetSizeCamera());
 
         // Widens the background in proportion to how much wider the screen is than 854:480, e.g. a
         // 2.0 screen gives about 1.12.

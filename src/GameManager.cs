@@ -59,10 +59,10 @@ public class GameManager : MonoBehaviour {
         }
     }
     /// <summary>
-    /// These initializers run before Start; Start and SetSizeCamera compute them again from the
-    /// current screen.
+    /// The screen can't be read from a field initializer, so Start and SetSizeCamera read the
+    /// ratio from the current screen.
     /// </summary>
-    float screenRatio = (float)Screen.width / (float)Screen.height;
+    float screenRatio;
     float targetRatio = 1.7791667f;
     float sizeDefault = 1f;
 
@@ -83,6 +83,10 @@ public class GameManager : MonoBehaviour {
         yield return new WaitForSeconds (0.1f);
         Check ();    
         StartCoroutine ("BeginCheckEndGame");
+    }
+
+    void OnDestroy(){
+        LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
     }
 
     IEnumerator BeginCheckEndGame(){

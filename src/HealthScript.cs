@@ -1167,11 +1167,11 @@ public class HealthScript : MonoBehaviour {
 		// Target area is halfway between the two reference sprites' areas. Example: size1 = 2,
 		// size2 = 6 gives sizeNew = 2 + (6 - 2)/2 = 4.
 		float sizeNew = size1 + (size2 - size1)/2;
-		// Converts a target area into a uniform scale by taking the ratio to the area `s` measured
-		// at the start scale `sizeOld`, then applying the world scale. Example: sizeNew = 4, s =
-		// 2, sizeOld = 0.5, scaleWold = 0.7 gives 4 * 0.5 / 2 * 0.7 = 0.7. Area scales with the
-		// square of linear scale, so this ratio treats area as if it were linear size.
-		float size = sizeNew * sizeOld/s * scaleWold;
+		// Converts a target area into a uniform scale by the ratio to the area `s` measured at the
+		// start scale `sizeOld`, then applies the world scale. Area grows with the square of the
+		// scale, so the scale changes by the square root of the area ratio. Example: sizeNew = 8,
+		// s = 2, sizeOld = 0.5, scaleWold = 0.7 gives 2 * 0.5 * 0.7 = 0.7.
+		float size = Mathf.Sqrt(sizeNew/s) * sizeOld * scaleWold;
         Debug.Log(("size new : " + size));
 		transform.localScale = new Vector2(size,size);
 	}
@@ -1191,7 +1191,7 @@ public class HealthScript : MonoBehaviour {
 		// Example: size2 = 6, s = 2 gives 6 + 4 = 10. If s is larger than size2, the target
 		// shrinks below size2.
 		float sizeNew = size2 + (size2 - s);
-		float size = sizeNew * sizeOld/s * scaleWold;
+		float size = Mathf.Sqrt(sizeNew/s) * sizeOld * scaleWold;
         Debug.Log(("size new 2: " + size));
 		transform.localScale = new Vector2(size,size);
 	}

@@ -28,7 +28,7 @@ public class HoaSangScript : MonoBehaviour {
 		Vector2 target = new Vector2 (taget.x, taget.y);
 		Vector2 desiredVelocity = new Vector2 (target.x - currentLocation.x, target.y - currentLocation.y);
 		desiredVelocity.Normalize();
-		desiredVelocity *= maxSpeed * speed;
+		desiredVelocity *= maxSpeed;
 		Vector2 steering = new Vector2 (desiredVelocity.x - velocity.x, desiredVelocity.y - velocity.y);
 
 		steering = TruncateVector(steering, maxForce);
@@ -51,14 +51,13 @@ public class HoaSangScript : MonoBehaviour {
 	}
 	private Vector2 TruncateVector (Vector2 a, float maxLength)
 	{
-		// Result length is min(1, maxLength / squared length), e.g. length 2 and maxLength 0.4
-		// give 0.1. A zero vector stays zero.
-		float i = a.SqrMagnitude();
+		// Longer vectors are shortened to maxLength, e.g. length 2 and maxLength 0.4 give 0.4;
+		// shorter ones are kept. A zero vector stays zero.
+		float i = a.magnitude;
 
 		float num = maxLength / i;
 		num = num < 1.0f ? num : 1.0f;
 
-		a.Normalize();
 		a.x = a.x * num;
 		a.y = a.y * num;
 		return a;

@@ -46,6 +46,11 @@ public class ItemGiftPopup : MonoBehaviour
 		button.onClick.AddListener (ClickButton);
 	}
 
+	void OnDestroy ()
+	{
+		LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+	}
+
 	void ShowBegin ()
 	{
 		

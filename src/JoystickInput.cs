@@ -13,9 +13,10 @@ public class JoystickInput : MonoBehaviour {
 	/// <summary>
 	/// On a 4:3 screen the ratio is 1.333 / 1.779 ≈ 0.75, so maxX and minX shrink by a quarter.
 	/// </summary>
-	private float screenRatio=(float)Screen.width/Screen.height;
+	private float screenRatio;
 	private float targetRatio=1.7791667f;
 	private void Awake(){
+		screenRatio=(float)Screen.width/Screen.height;
 		float ratio = screenRatio/targetRatio;
 		maxX = maxX * ratio;
 		minX = minX * ratio;

@@ -50,9 +50,8 @@ public class MenuBeginScript : MonoBehaviour {
 		btSetLanguage.onClick.AddListener (ClickBtSetLanguage);
 		btCloseLanguage.onClick.AddListener (ClickCloseSetLanguage);
 		myLanguage = Application.systemLanguage;
-		// Language 0 is also the value SetDefaultLanguage stores for Chinese. A saved 0 is
-		// therefore re-derived from the system language on every start.
-		if (PlayerPrefs.GetInt ("Language") == 0)
+		// Only an unsaved language follows the system language; a saved 0 is Chinese.
+		if (!PlayerPrefs.HasKey ("Language"))
 			SetDefaultLanguage ();
 		// The Language index selects a flag from iconFlags, which needs entries up to index 18.
 		btSetLanguage.image.sprite = scrollLanguage.GetComponent<DynamicScrollView> ().iconFlags [PlayerPrefs.GetInt ("Language")];

@@ -217,10 +217,12 @@ public class MenuGameCompleteScript : MonoBehaviour
     {
         if (ShowAdsManager.instance.CheckShowRewardAds())
         {
-            ShowAdsManager.instance.ShowVideoGetCoin();
-            CoinManager.instance.UpdateCoin(100);
-            coin += 100;
-            textCoin.text = "Get " + coin.ToString() + " coin";
+            ShowAdsManager.instance.ShowVideoGetCoin(delegate
+            {
+                CoinManager.instance.UpdateCoin(100);
+                coin += 100;
+                textCoin.text = "Get " + coin.ToString() + " coin";
+            });
 
         }
     }

@@ -78,11 +78,13 @@ public class MenuGameOver : MonoBehaviour
     {
         if (ShowAdsManager.instance.CheckShowRewardAds())
         {
-            ShowAdsManager.instance.ShowVideoGetCoin();
-            CoinManager.instance.UpdateCoin(100);
-            textCoin.gameObject.SetActive(true);
-            coin += 100;
-            textCoin.text = "you get " + coin.ToString() + " coin";
+            ShowAdsManager.instance.ShowVideoGetCoin(delegate
+            {
+                CoinManager.instance.UpdateCoin(100);
+                textCoin.gameObject.SetActive(true);
+                coin += 100;
+                textCoin.text = "you get " + coin.ToString() + " coin";
+            });
         }
         else
         {

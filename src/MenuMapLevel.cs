@@ -40,7 +40,7 @@ public class MenuMapLevel : MonoBehaviour
 		btUnlockLevel.onClick.AddListener (CLickUnlockLevel);
 		btRestore.onClick.AddListener (CLickRestore);
 		// Polls the coin total twice a second, so coin changes made elsewhere, such as shop
-		// purchases, show here. OnDestroy stops the polling.
+		// purchases, show here. OnDestroy stops the polling and the language updates.
 		InvokeRepeating ("UpdateTextCoin", 0.5f, 0.5f);
 	}
 
@@ -58,6 +58,7 @@ public class MenuMapLevel : MonoBehaviour
 	{
 		Debug.Log ("OnDestroy1 MenuMap");
 		CancelInvoke ();
+		LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
 
 	}
 
@@ -189,10 +190,11 @@ public class MenuMapLevel : MonoBehaviour
 	public void ClickVideo ()
 	{
 		if (ShowAdsManager.instance.CheckShowRewardAds ()) {
-			ShowAdsManager.instance.ShowVideoGetCoin ();
-			// The 100 coins are added in the same call that starts the video.
-			CoinManager.instance.UpdateCoin (100);
-			textYourCoin.text = CoinManager.instance.coin.ToString ();
+			// The 100 coins are added once the video was watched to the end.
+			ShowAdsManager.instance.ShowVideoGetCoin (delegate {
+				CoinManager.instance.UpdateCoin (100);
+				textYourCoin.text = CoinManager.instance.coin.ToString ();
+			});
 		} else {
 			ShowAdsManager.instance.ShowPopupCheckInternet ();
 		}

@@ -12,6 +12,8 @@ public class MoveFollowCameraScript : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		// The camera's starting point; its later moves are measured from here.
+		oldPoint = Camera.main.transform.position;
 		newPoint = oldPoint;
 		// Captured once, so later moves of this transform by other code are overwritten every
 		// frame.
@@ -21,7 +23,6 @@ public class MoveFollowCameraScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		newPoint = Camera.main.transform.position;
-		oldPoint = Camera.main.transform.position;
 		transform.position = new Vector3(originPoint.x+(newPoint.x - oldPoint.x),originPoint.y +(newPoint.y - oldPoint.y),(originPoint.z));
 	}
 }

@@ -24,6 +24,10 @@ public class MySocial : MonoBehaviour {
 		SetLanguage(PlayerPrefs.GetInt(MyConstan.Key_Language));
 	}
 
+	void OnDestroy(){
+		LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+	}
+
 	void SetLanguage(int index)
 	{
 		// The order of the indices has to match the language list in settings and the copy of this

@@ -23,8 +23,10 @@ public class PopUpFishAbleEat : MonoBehaviour {
 		if (GameObject.FindGameObjectWithTag ("Player") != null) 
 			transform.parent = GameObject.FindGameObjectWithTag ("Player").transform;
 		show ();
-		// The two coroutines restart each other, which keeps the countdown running; later ticks
-		// call hide again and keep it hidden.
+		// Each showing counts down from 3 again, on one chain: the two coroutines restart each
+		// other, which keeps the countdown running; later ticks call hide again and keep it hidden.
+		timeDelay = 3f;
+		StopAllCoroutines ();
 		StartCoroutine (WaitTimeLifeDelay (0.5f));
 	}
 

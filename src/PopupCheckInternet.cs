@@ -21,6 +21,10 @@ public class PopupCheckInternet : MonoBehaviour
         // An unset key reads as 0, which selects "zh-CN".
         SetLanguage(PlayerPrefs.GetInt("Language"));
     }
+    void OnDestroy()
+    {
+        LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+    }
     //Kiem So trả về key đã save trên app
     void SetLanguage(int index)
     {

@@ -27,10 +27,11 @@ public class PopupShop : MonoBehaviour
         // internet check popup.
         if (ShowAdsManager.instance.CheckShowRewardAds())
         {
-            ShowAdsManager.instance.ShowVideoGetCoin();
-            // The 100 coins are credited right after the show call, without waiting for the ad's
-            // result.
-            CoinManager.instance.UpdateCoin(100);
+            // The 100 coins are credited once the video was watched to the end.
+            ShowAdsManager.instance.ShowVideoGetCoin(delegate
+            {
+                CoinManager.instance.UpdateCoin(100);
+            });
         }
         else
         {

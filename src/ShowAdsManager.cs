@@ -26,10 +26,14 @@ public class ShowAdsManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The callers credit the coins themselves.
+	/// The callers credit the coins themselves, in onFinished, which runs only once the video was
+	/// watched to the end.
 	/// </summary>
-	public void ShowVideoGetCoin () {
-		Advertisement.Show (MyConstan.zoneUnityAdReward);
+	public void ShowVideoGetCoin (System.Action onFinished) {
+		Advertisement.Show (MyConstan.zoneUnityAdReward, new ShowOptions { resultCallback = result => {
+			if (result == ShowResult.Finished)
+				onFinished ();
+		} });
 	}
 
 	public void ShowVideoAdGetLife () {

@@ -65,6 +65,11 @@ public class TutorialMenu : MonoBehaviour
         SetLanguage(PlayerPrefs.GetInt("Language"));
     }
 
+    void OnDestroy()
+    {
+        LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+    }
+
     /// <summary>
     /// The case numbers must follow the same order as the flags in iconFlags, since both are
     /// indexed by the saved "Language" value. An index outside 0–18 leaves the current language

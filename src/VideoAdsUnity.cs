@@ -21,17 +21,20 @@ public class VideoAdsUnity : MonoBehaviour
         // Tries the "rewardedVideoZone" placement first, then falls back to the default one.
         if (Advertisement.IsReady("rewardedVideoZone"))
         {
-            Advertisement.Show("rewardedVideoZone");
-            // The 100 coins are credited right after Show is called, whatever the viewer does.
-            CoinManager.instance.UpdateCoin(100);
+            // The 100 coins are credited once the video was watched to the end.
+            Advertisement.Show("rewardedVideoZone", new ShowOptions { resultCallback = GetCoinResult });
             UnityAnalyticsManager.instance.ShowAdsRewardVideo();
         }
         else if (Advertisement.IsReady())
         {
-            Advertisement.Show();
-            CoinManager.instance.UpdateCoin(100);
+            Advertisement.Show(null, new ShowOptions { resultCallback = GetCoinResult });
             UnityAnalyticsManager.instance.ShowAdsVideo();
         }
+    }
+    private void GetCoinResult(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
+            CoinManager.instance.UpdateCoin(100);
     }
     /// <summary>
     /// Unlike ShowVideoGetCoin, this path has no fallback placement.

@@ -7,9 +7,10 @@ public class WebAssetManager : MonoBehaviour {
 
 	public static WebAssetManager Instance{
 		get {
-			// Created lazily on first access through Instance.
+			// Created lazily on first access through Instance, on its own object: a component made
+			// with new compares equal to null.
 			if (instance == null)
-				instance = new WebAssetManager ();
+				instance = new GameObject ("WebAssetManager").AddComponent<WebAssetManager> ();
 
 			return instance;
 		}

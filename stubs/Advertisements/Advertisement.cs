@@ -1,5 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): no network; every ad is ready once
-// initialised, is printed when shown and always plays to the end.
+// initialised, is printed when shown and plays to the end (only a test's own call,
+// AnswerForTests, makes it end another way).
 using System;
 
 namespace UnityEngine.Advertisements
@@ -14,6 +15,10 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         static bool initialized;
+        static ShowResult answer = ShowResult.Finished;
+
+        /// <summary>Tests only: how the videos shown from now on end.</summary>
+        public static void AnswerForTests(ShowResult result) => answer = result;
 
         public static void Initialize(string gameId, bool testMode)
         {
@@ -26,7 +31,7 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId = null, ShowOptions options = null)
         {
             Debug.Log("Ad shown: " + (placementId ?? "default"));
-            options?.resultCallback?.Invoke(ShowResult.Finished);
+            options?.resultCallback?.Invoke(answer);
         }
     }
 }

@@ -77,6 +77,16 @@ namespace UnityEngine
 
         internal static void Send(MonoBehaviour b, string message, params object[] args) => Call(b, message, args);
 
+        internal static int constructing;
+
+        /// <summary>Creates a component or asset; as in Unity, its constructor and field initializers may not read the screen.</summary>
+        internal static object Construct(Type type)
+        {
+            constructing++;
+            try { return Activator.CreateInstance(type, true); }
+            finally { constructing--; }
+        }
+
         internal static void Wake(Component c)
         {
             if (!(c is MonoBehaviour b) || b.destroyed) return;
@@ -213,7 +223,7 @@ namespace UnityEngine
             }
             foreach (var c in source.components.Where(c => !(c is Transform) && !c.destroyed))
             {
-                var copy = (Component)Activator.CreateInstance(c.GetType(), true);
+                var copy = (Component)Construct(c.GetType());
                 copy.gameObject = go;
                 go.components.Add(copy);
                 map[c] = copy;

@@ -67,7 +67,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            var c = (T)Activator.CreateInstance(typeof(T), true);
+            var c = (T)Engine.Construct(typeof(T));
             c.gameObject = this;
             components.Add(c);
             if (activeInHierarchy) Engine.Wake(c);
@@ -119,6 +119,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Call(this, methodName));
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => ReferenceEquals(r.owner, this));
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke() => Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this));
@@ -129,7 +130,7 @@ namespace UnityEngine
     {
         public static T CreateInstance<T>() where T : ScriptableObject
         {
-            var o = (T)Activator.CreateInstance(typeof(T), true);
+            var o = (T)Engine.Construct(typeof(T));
             Engine.Call(o, "Awake");
             return o;
         }

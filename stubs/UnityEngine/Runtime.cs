@@ -50,8 +50,14 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; internal set; } = 854;
-        public static int height { get; internal set; } = 480;
+        static int screenWidth = 854, screenHeight = 480;
+        public static int width { get => Read(screenWidth); internal set => screenWidth = value; }
+        public static int height { get => Read(screenHeight); internal set => screenHeight = value; }
+
+        /// <summary>As in Unity, a script's constructor and field initializers may not read the screen.</summary>
+        static int Read(int value) => Engine.constructing > 0
+            ? throw new InvalidOperationException("Screen is not allowed to be read from a MonoBehaviour constructor or field initializer")
+            : value;
     }
 
     public static class Handheld

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using Xunit;
 
@@ -17,6 +18,7 @@ public abstract class GameTest
         Host.Reset("Level1");
         PlayerPrefs.DeleteAll();
         UnityPurchasing.AnswerPaidForTests(false);
+        Advertisement.AnswerForTests(ShowResult.Finished);
         Host.SystemLanguage = SystemLanguage.English;
         Random.InitState(7);
     }

@@ -31,6 +31,11 @@ public class LevelTests : GameTest
         Assert.Equal((Vector2)player.transform.position, big.GetComponent<FishScript>().taget);
 
         Spawner.maxNumbers = new int[4];
+        var swimmer = Fish(0, 5, 3).GetComponent<FishScript>();
+        swimmer.enabled = true;
+        Host.Frame(0.02f);
+        Host.Frame(0.02f);
+        Assert.InRange(swimmer.GetComponent<Rigidbody2D>().velocity.magnitude, 0.35f, 0.45f);
         var prey = Fish(1, player.transform.position.x + 0.6f, player.transform.position.y);
         Host.Run(0.3f);
         Assert.Equal(20, player.scores);
@@ -87,6 +92,9 @@ public class LevelTests : GameTest
         (pearl.trai, pearl.point, pearl.scoreFishPrefab, trai.pearl, trai.delay) = (trai.gameObject, 40, Level1.Digits("Score", "scoreFish"), pearl.gameObject, 1f);
         var flower = Level1.Add<HoaSangScript>("HoaSang");
         flower.gameObject.AddComponent<Rigidbody2D>();
+        var drifter = Level1.Add<HoaSangScript>("HoaSangDrifting");
+        var drift = drifter.gameObject.AddComponent<Rigidbody2D>();
+        (drifter.speed, drifter.transform.position) = (2, new Vector3(5, 3, 0));
         up.transform.parent.position = new Vector3(0.28f, 0, 0);
         foreach (var go in new Component[] { item, up, pearl, flower })
             (go.transform.position, go.gameObject.AddComponent<BoxCollider2D>().size) = (new Vector3(0.28f, 0, 0), new Vector2(0.3f, 0.3f));
@@ -99,6 +107,7 @@ public class LevelTests : GameTest
         Assert.False(GameObject.Find("Food"));
         Assert.False(pearl.gameObject.activeSelf);
         Assert.True(light.spotAngle > 40);
+        Assert.InRange(drift.velocity.magnitude, 1.9f, 4.1f);
         Assert.Equal(player.transform.position.x, light.transform.position.x);
         player.transform.position = new Vector3(3, 3, 0);
         Host.Run(1.2f);
@@ -368,5 +377,9 @@ public class LevelTests : GameTest
         Host.Run(0.5f);
         Assert.InRange(player.transform.position.x, 1.5f, 1.9f);
         Assert.False(control.joyStick.activeSelf);
+        Host.Touch(new Vector2(200, 100), TouchPhase.Began);
+        Host.Frame();
+        for (int px = 190; px >= 100; px -= 10) { Host.Touch(new Vector2(px, 100), TouchPhase.Moved); Host.Frame(); }
+        Assert.InRange(player.transform.position.x, -0.2f, 0.2f);
     }
 }

@@ -176,6 +176,9 @@ public class MenuTests : GameTest, IDisposable
             Assert.Equal(scene, Scene);
         }
         Assert.Equal(18, Pref("Language"));
+        PlayerPrefs.SetInt("Language", 0);
+        Begin();
+        Assert.Equal((0, Flags[0]), (Pref("Language"), Flag));
     }
 
     /// <summary>Job 2: a language row saves its language, sets the flag, hides the list, changes a subscriber's texts.</summary>
@@ -301,18 +304,29 @@ public class MenuTests : GameTest, IDisposable
         Go("ButtonShop");
         Host.Press("ButtonShopVideo");
         Assert.Equal(400, Coins);
+        Advertisement.AnswerForTests(ShowResult.Skipped);
+        Host.Press("ButtonVideo");
+        Host.Press("ButtonShopVideo");
+        Assert.Equal(400, Coins);
+        Advertisement.AnswerForTests(ShowResult.Finished);
         typeof(Advertisement).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         Host.Press("ButtonVideo");
         Go("ButtonShopVideo");
         Assert.Equal(400, Pref("coin"));
         var popup = GameObject.Find("PopupCheckInternet(Clone)");
-        Assert.Equal(("Canvas", "No video now. Please check your Internet connection."), (popup.transform.parent.name, popup.GetComponent<PopupCheckInternet>().text.text));
+        var text = popup.GetComponent<PopupCheckInternet>().text;
+        Assert.Equal(("Canvas", "No video now. Please check your Internet connection."), (popup.transform.parent.name, text.text));
         Load("Level1");
+        LanguageManager.Instance.ChangeLanguage("vi");
+        Assert.Equal("No video now. Please check your Internet connection.", text.text);
         PlayLevel1();
         Assert.True(Host.Press("ButtonVideoWin"));
         Manager.popUpGameOver.SetActive(true);
         Host.Frame();
         Assert.True(Host.Press("ButtonVideoLose"));
+        Assert.Equal(600, Pref("coin"));
+        Advertisement.AnswerForTests(ShowResult.Skipped);
+        Assert.True(Host.Press("ButtonVideoWin") && Host.Press("ButtonVideoLose"));
         Assert.Equal(600, Pref("coin"));
     }
 
@@ -364,9 +378,14 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal((false, true), (Shown("LockFish0"), Shown("LockFish1")));
         Host.Press("ButtonCloseFish");
         Assert.True(p.fishPlayers[2].activeSelf);
-        Assert.Equal("Player", GameObject.Find("popUpFishEatAble").transform.parent.tag);
+        var eatable = GameObject.Find("popUpFishEatAble");
+        Assert.Equal("Player", eatable.transform.parent.tag);
+        Host.Run(5f);
+        Assert.False(eatable.GetComponent<SpriteRenderer>().enabled);
         Host.Press("ButtonFish0");
         Assert.Equal((true, 0, false, 0), (p.fishPlayers[0].activeSelf, Pref("keyFishIndexNow"), p.gameObject.activeSelf, Coins));
+        Host.Run(2f);
+        Assert.True(eatable.GetComponent<SpriteRenderer>().enabled);
     }
 
     /// <summary>Rule: a fish or sea scene one coin short opens the shop, taking nothing; at its exact price it is bought and chosen.</summary>

@@ -120,6 +120,8 @@ public class ServiceTests : GameTest, IDisposable
         Host.Press("ButtonBack");
         Host.Frame();
         Assert.Equal("Begin", SceneManager.GetActiveScene().name);
+        LanguageManager.Instance.ChangeLanguage("en");
+        Assert.Equal("Chơi", menu.textPlayHome.text);
 
         Host.Reset("Level1");
         var player = PlayLevel1();
@@ -336,6 +338,8 @@ public class ServiceTests : GameTest, IDisposable
         var bound = Level1.Add<BoundCamera>("Bound");
         bound.transform.localScale = new Vector3(2, 3, 1);
         var gui = Level1.Add<GUIAspectRatioScale>("Gui");
+        var input = Level1.Add<JoystickInput>("JoystickInput");
+        input.maxX = 7;
         var follow = Level1.Add<MoveFollowCameraScript>("Follow");
         follow.transform.position = new Vector3(1, 2, 3);
         var bolt = Level1.Add<LightningMove>("Lightning");
@@ -351,6 +355,10 @@ public class ServiceTests : GameTest, IDisposable
         Assert.Equal((2.25f, 3f), (bound.transform.localScale.x, bound.transform.localScale.y));
         Assert.Equal(0.2f, gui.transform.localScale.y, 3);
         Assert.Equal(new Vector3(1, 2, 3).ToString(), follow.transform.position.ToString());
+        Camera.main.transform.position += new Vector3(1, -1, 0);
+        Host.Frame();
+        Assert.Equal(new Vector3(2, 1, 3).ToString(), follow.transform.position.ToString());
+        Assert.Equal(7 * 2f / 1.7791667f, input.maxX, 3);
         var b = bolt.transform.position;
         Assert.True(b.magnitude > 0.01f && Mathf.Abs(b.x) <= 3 && Mathf.Abs(b.y) <= 2);
         Assert.Equal(-2f, Physics.gravity.y);
