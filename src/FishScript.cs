@@ -36,13 +36,11 @@ public class FishScript : MonoBehaviour {
     private Transform dauTransform;
 
     private Transform myTransform;
-    private Vector2 myVelocity;
     private HealthScript myHealthScript;
 
     void Awake()
     {
         myTransform = transform;
-        myVelocity = GetComponent<Rigidbody2D>().velocity;
         myHealthScript = gameObject.GetComponent<HealthScript>();
         gameManager = GameObject.Find("Scripts").GetComponent<GameManager>();
         playerGameObject = GameObject.FindGameObjectWithTag("Player");
