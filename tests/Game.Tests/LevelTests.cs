@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 10-13: playing, winning, losing, the HUD and pause; and the rules they rest on.</summary>
+/// <summary>Playing, winning, losing, the HUD and pause; and the rules they rest on.</summary>
 public class LevelTests : GameTest
 {
     static bool Shown(string name) => GameObject.Find(name).GetComponent<Animator>().GetBool("show");
@@ -12,7 +12,7 @@ public class LevelTests : GameTest
     /// <summary>A fish of the given kind bites the player's body from the left.</summary>
     static HealthScript Bite(int kind = 3) => Fish(kind, -0.9f, 0);
 
-    /// <summary>Job 10: the fish follows the finger, the spawner keeps the sea full, eating gives level x 10 and a floating score.</summary>
+    /// <summary>The fish follows the finger, the spawner keeps the sea full, eating gives level x 10 and a floating score.</summary>
     [Fact]
     public void PlayingLevel1()
     {
@@ -186,7 +186,7 @@ public class LevelTests : GameTest
         Assert.NotNull(GameObject.Find("BombEffect(Clone)"));
     }
 
-    /// <summary>Job 11: with fewer than 3 lives the win shows at once: score saved, next level unlocked, coins = score / 10, complete popup, continue.</summary>
+    /// <summary>With fewer than 3 lives the win shows at once: score saved, next level unlocked, coins = score / 10, complete popup, continue.</summary>
     [Fact]
     public void WinningLevel1()
     {
@@ -256,7 +256,7 @@ public class LevelTests : GameTest
         Host.Frame();
     }
 
-    /// <summary>Job 12: at no lives the extra-life video gives a life back, twice; then game over with retry, map and menu.</summary>
+    /// <summary>At no lives the extra-life video gives a life back, twice; then game over with retry, map and menu.</summary>
     [Fact]
     public void LosingLevel1()
     {
@@ -314,7 +314,7 @@ public class LevelTests : GameTest
         Assert.Equal("Level5", SceneManager.GetActiveScene().name);
     }
 
-    /// <summary>Job 13: lives and score digits follow the fish; pause (button or tap) stops time; continue, options and back to the map.</summary>
+    /// <summary>Lives and score digits follow the fish; pause (button or tap) stops time; continue, options and back to the map.</summary>
     [Fact]
     public void HudAndPause()
     {
@@ -361,7 +361,7 @@ public class LevelTests : GameTest
         Assert.Equal(("MapLoading2", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));
     }
 
-    /// <summary>Job 14: the drag-delta touch control moves the fish by each step of the finger and stops when it lifts.</summary>
+    /// <summary>The drag-delta touch control moves the fish by each step of the finger and stops when it lifts.</summary>
     [Fact]
     public void DragDeltasMoveTheFish()
     {

@@ -14,7 +14,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Level1;
 
-/// <summary>Menu jobs 1-9 and their rules, in scenes built as the host builds them.</summary>
+/// <summary>The menus and their rules, in scenes built as the host builds them.</summary>
 public class MenuTests : GameTest, IDisposable
 {
     static readonly Sprite[] Flags = DistinctSprites(19);
@@ -154,7 +154,7 @@ public class MenuTests : GameTest, IDisposable
         Go("ButtonSetLanguage");
     }
 
-    /// <summary>Job 1: first run saves touch, music, sound, the system language; the buttons reach their scenes and services.</summary>
+    /// <summary>First run saves touch, music, sound, the system language; the buttons reach their scenes and services.</summary>
     [Fact]
     public void MainMenuFirstRunAndButtons()
     {
@@ -181,7 +181,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal((0, Flags[0]), (Pref("Language"), Flag));
     }
 
-    /// <summary>Job 2: a language row saves its language, sets the flag, hides the list, changes a subscriber's texts.</summary>
+    /// <summary>A language row saves its language, sets the flag, hides the list, changes a subscriber's texts.</summary>
     [Fact]
     public void ChoosingALanguage()
     {
@@ -222,7 +222,7 @@ public class MenuTests : GameTest, IDisposable
         }
     }
 
-    /// <summary>Job 3: taps switch the control type, toggle music and sound, saved; back goes to the menu.</summary>
+    /// <summary>Taps switch the control type, toggle music and sound, saved; back goes to the menu.</summary>
     [Fact]
     public void OptionsScreenTaps()
     {
@@ -253,7 +253,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal("Begin", Scene);
     }
 
-    /// <summary>Job 4: levels above the saved one are locked and open the unlock popup; an open one loads LevelN; back goes to Begin.</summary>
+    /// <summary>Levels above the saved one are locked and open the unlock popup; an open one loads LevelN; back goes to Begin.</summary>
     [Fact]
     public void LevelMap()
     {
@@ -287,7 +287,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal((3, 0, "Level3"), (Pref("level"), Pref("coin"), Scene));
     }
 
-    /// <summary>Job 5: a video gives 100 on the map, shop, level complete, game over; a share 100; no video opens the no-connection popup.</summary>
+    /// <summary>A video gives 100 on the map, shop, level complete, game over; a share 100; no video opens the no-connection popup.</summary>
     [Fact]
     public void EarningCoins()
     {
@@ -330,7 +330,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal(600, Pref("coin"));
     }
 
-    /// <summary>Job 6: the shop opens on the canvas; each buy and restore goes to the store, unpaid, so nothing is granted; close removes it.</summary>
+    /// <summary>The shop opens on the canvas; each buy and restore goes to the store, unpaid, so nothing is granted; close removes it.</summary>
     [Fact]
     public void ShopGoesToTheStore()
     {
@@ -366,7 +366,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal(5000, Coins);
     }
 
-    /// <summary>Job 7: owned fish show Play and play at once, others their price; closing brings back the saved fish.</summary>
+    /// <summary>Owned fish show Play and play at once, others their price; closing brings back the saved fish.</summary>
     [Fact]
     public void ChoosingAFish()
     {
@@ -408,7 +408,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal((0, 1, 1, false, true), (Coins, Pref("keyScene2"), BackgroundManager.instance.indexBgNow, Shown("SceneLock1"), Shown("SceneSelect1")));
     }
 
-    /// <summary>Job 8: ClickScene and an owned sea tile pick the scene free; the level shows it on BachGround.</summary>
+    /// <summary>ClickScene and an owned sea tile pick the scene free; the level shows it on BachGround.</summary>
     [Fact]
     public void ChoosingASeaScene()
     {
@@ -431,7 +431,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Same(Flags[2], GameObject.Find("BachGround").GetComponent<SpriteRenderer>().sprite);
     }
 
-    /// <summary>Job 9: the first play day is saved; a reached fish gift and, a day on, a sea gift are claimed and stay so.</summary>
+    /// <summary>The first play day is saved; a reached fish gift and, a day on, a sea gift are claimed and stay so.</summary>
     [Fact]
     public void ClaimingGifts()
     {

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 14-21: control types, tutorial, more games, reminders, sharing, ads and sound, leaderboards, screen fitting.</summary>
+/// <summary>Control types, tutorial, more games, reminders, sharing, ads and sound, leaderboards, screen fitting.</summary>
 public class ServiceTests : GameTest, IDisposable
 {
     public void Dispose() => LanguageManager.Instance.ChangeLanguage("en");
@@ -23,7 +23,7 @@ public class ServiceTests : GameTest, IDisposable
 
     static Joystick Stick(HealthScript player) => player.GetComponent<FishJoystick>().joystick;
 
-    /// <summary>Job 14: the level's control menu saves and colours the type; stick, tilt and drag each move the fish.</summary>
+    /// <summary>The level's control menu saves and colours the type; stick, tilt and drag each move the fish.</summary>
     [Fact]
     public void ControlTypeChosenInLevelMovesFish()
     {
@@ -101,7 +101,7 @@ public class ServiceTests : GameTest, IDisposable
 
     static string Pages(TutorialMenu menu) => string.Concat(menu.images.Select(p => p.activeSelf ? 1 : 0));
 
-    /// <summary>Job 15: tutorial pages next/previous, the saved language, back to the menu; the in-level tutorial pauses play until hidden.</summary>
+    /// <summary>Tutorial pages next/previous, the saved language, back to the menu; the in-level tutorial pauses play until hidden.</summary>
     [Fact]
     public void TutorialPagesAndInLevelTutorial()
     {
@@ -165,7 +165,7 @@ public class ServiceTests : GameTest, IDisposable
 
     static string TapLog(float x, float y) => Output(() => Tap(x, y));
 
-    /// <summary>Job 16: a tapped more-games tile or image ad opens its own link; the image ad then hides.</summary>
+    /// <summary>A tapped more-games tile or image ad opens its own link; the image ad then hides.</summary>
     [Fact]
     public void MoreGamesTileOpensItsLink()
     {
@@ -210,7 +210,7 @@ public class ServiceTests : GameTest, IDisposable
         return Output(() => Host.Frame());
     }
 
-    /// <summary>Job 17: two reminders, 4 h and 23 h ahead, in the saved language.</summary>
+    /// <summary>Two reminders, 4 h and 23 h ahead, in the saved language.</summary>
     [Fact]
     public void TwoRemindersInCurrentLanguage()
     {
@@ -241,7 +241,7 @@ public class ServiceTests : GameTest, IDisposable
         Assert.True(first != null && NotifiManager.Instance == first);
     }
 
-    /// <summary>Job 18: screenshot shares capture at the end of the frame without error; postFace shares the link for 100 coins.</summary>
+    /// <summary>Screenshot shares capture at the end of the frame without error; postFace shares the link for 100 coins.</summary>
     [Fact]
     public void SharingScreenshotsAndLink()
     {
@@ -268,7 +268,7 @@ public class ServiceTests : GameTest, IDisposable
         return Output(() => Host.Run(4f));
     }
 
-    /// <summary>Job 19: a full-screen ad follows a win and a declined extra life; the music plays when on.</summary>
+    /// <summary>A full-screen ad follows a win and a declined extra life; the music plays when on.</summary>
     [Fact]
     public void FullScreenAdsAfterWinAndLossWithMusicOn()
     {
@@ -310,7 +310,7 @@ public class ServiceTests : GameTest, IDisposable
         Assert.True(Shown("PopupComplete"));
     }
 
-    /// <summary>Job 20: a win reports the score to the leaderboard; the rank button and Game Center show the board.</summary>
+    /// <summary>A win reports the score to the leaderboard; the rank button and Game Center show the board.</summary>
     [Fact]
     public void WinReportsScoreAndButtonsShowBoard()
     {
@@ -324,7 +324,7 @@ public class ServiceTests : GameTest, IDisposable
         Assert.Contains("Leaderboard ServiceTests: ", Output(GameCenter.instance.showLeaderboard));
     }
 
-    /// <summary>Job 21: on a 2:1 screen the background, bounds and GUI scale with the ratio; scenery moves; launch flags are reset.</summary>
+    /// <summary>On a 2:1 screen the background, bounds and GUI scale with the ratio; scenery moves; launch flags are reset.</summary>
     [Fact]
     public void ScreenFittingAndScenery()
     {
