@@ -57,7 +57,7 @@ public class FishPlayerNew : MonoBehaviour {
         // Base speed is raised by 1.6 once at start; the boost expiry later divides by 1.5, so the
         // two factors do not cancel.
         speed = speed * 1.6f;
-        origin = (Vector2)transform.position;
+        origin = transform.position;
     }
 	
 	// Update is called once per frame

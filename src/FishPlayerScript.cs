@@ -122,7 +122,7 @@ public class FishPlayerScript : MonoBehaviour {
             if (touch.phase == TouchPhase.Began)
             {
                 // Origin is kept in screen pixels here, while deriction uses world units.
-                origin = (Vector3)touch.position;
+                origin = touch.position;
                 oldPosition = transform.position;
 
                 if (PlayerPrefs.GetInt("typeControler") == 1)
@@ -137,11 +137,11 @@ public class FishPlayerScript : MonoBehaviour {
                 deriction = new Vector2(touchWorldPoint.x - transform.position.x, touchWorldPoint.y - transform.position.y);
                 deriction.Normalize();
 
-                Vector3 touchPosition = (Vector3)touch.position;
+                Vector3 touchPosition = touch.position;
                 Vector3 myDirection = touchPosition - origin;
                 direction = myDirection.normalized;
                 smoothDirection = direction;
-                origin = (Vector3)touch.position;
+                origin = touch.position;
 
                 if (PlayerPrefs.GetInt("typeControler") == 1 && touchPointTransform.gameObject)
                 {

@@ -67,7 +67,7 @@ public class FishScript : MonoBehaviour {
 
         if (inGroup == false)
         {
-            taget = (Vector2)new Vector3(Random.Range(-maxX, maxX)/ 100, Random.Range(-maxY, maxY) / 100);
+            taget = new Vector3(Random.Range(-maxX, maxX)/ 100, Random.Range(-maxY, maxY) / 100);
         }
         else
         {
@@ -108,7 +108,7 @@ public class FishScript : MonoBehaviour {
                 {
                     if (inGroup == false)
                     {
-                        taget = (Vector2)new Vector3(Random.Range(-maxX, maxX) / 100, Random.Range(-maxY, maxY) / 100, myTransform.position.z);
+                        taget = new Vector3(Random.Range(-maxX, maxX) / 100, Random.Range(-maxY, maxY) / 100, myTransform.position.z);
                         speed = 0.8f + (Random.Range(1, 100) / 100f);
                     }
                     else
@@ -212,7 +212,7 @@ public class FishScript : MonoBehaviour {
             {
                 playerGameObject = GameObject.FindGameObjectWithTag("Player");
             }
-            taget = (Vector2)playerGameObject.transform.position;
+            taget = playerGameObject.transform.position;
             // Shrinks by 10% every physics step while dying, e.g. about 0.9^10 ≈ 0.35 after ten
             // steps.
             transform.localScale = transform.localScale * 0.9f;

@@ -30,7 +30,7 @@ public class FishScript_1 : MonoBehaviour {
         if (time <= 0f && !GameObject.Find("Scripts").GetComponent<GameManager>().endGame)
         {
             time = timeFllow;
-            gameObject.GetComponent<FishScript>().taget = (Vector2)target.transform.position;
+            gameObject.GetComponent<FishScript>().taget = target.transform.position;
         }
 	}
 }

@@ -11,7 +11,7 @@ public class FixSize : MonoBehaviour {
     float screenRatio;
     float targetRatio = 854f/480f;
     void Start () {
-        screenRatio = (float)Screen.width / (float)Screen.height;
+        screenRatio = (float)Screen.width / Screen.height;
         StartCoroutine(SetSizeCamera());
 
         // Widens the background in proportion to how much wider the screen is than 854:480, e.g. a
@@ -29,7 +29,7 @@ public class FixSize : MonoBehaviour {
     IEnumerator SetSizeCamera()
     {
         yield return new WaitForSeconds(0.5f);
-        screenRatio = (float)Screen.width / (float)Screen.height;
+        screenRatio = (float)Screen.width / Screen.height;
         targetRatio = 854f / 480f;
 
         float widthRatio = screenRatio / targetRatio;

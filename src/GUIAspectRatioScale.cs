@@ -19,7 +19,7 @@ public class GUIAspectRatioScale : MonoBehaviour {
 
     void SetScale()
     {
-        widthHeightRatio = (float)Screen.width / (float)Screen.height;
+        widthHeightRatio = (float)Screen.width / Screen.height;
         myTrans.localScale = new Vector3(scaleOnRatio1.x, widthHeightRatio * scaleOnRatio1.y, 1);
     }
 }

@@ -49,7 +49,7 @@ public class GameManager : MonoBehaviour {
         // Starts the poll loop: BeginCheckEndGame and Wait restart each other, so Check runs about
         // every 0.2 s for the life of this object.
         StartCoroutine("BeginCheckEndGame");
-        screenRatio = (float)Screen.width / (float)Screen.height;
+        screenRatio = (float)Screen.width / Screen.height;
         // The background is stretched on x by how far the screen's width/height ratio is from this
         // target; a 4:3 screen (1.333) gives 1.333 / 1.779, about 0.75.
         targetRatio = 1.7791667f;
@@ -68,7 +68,7 @@ public class GameManager : MonoBehaviour {
 
     IEnumerator SetSizeCamera(){
         yield return new WaitForSeconds (0.1f);
-        screenRatio = (float)Screen.width / (float)Screen.height;
+        screenRatio = (float)Screen.width / Screen.height;
         targetRatio = 1.7791667f;
         float multiplier = screenRatio / targetRatio;
         if(GameObject.Find ("BachGround")){

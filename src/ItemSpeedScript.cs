@@ -26,7 +26,7 @@ public class ItemSpeedScript : MonoBehaviour {
 			Destroy (gameObject);
 	}
 	void AddThunder(){
-		Transform gate = Instantiate (prefabThunder) as Transform;
+		Transform gate = Instantiate (prefabThunder);
 		// The thunder appears at y -7 below the item and is removed after 2 seconds.
 		gate.position = new Vector3 (gameObject.transform.position.x, -7, gameObject.transform.position.z);
 		Destroy (gate.gameObject,2);

@@ -29,7 +29,7 @@ public class NgocScript : MonoBehaviour {
 		GameObject coll_go = col.gameObject;
 		if(coll_go.tag =="Player")
 		{
-		Transform text = (Transform) Instantiate(scoreFishPrefab);
+		Transform text = Instantiate(scoreFishPrefab);
 		// z of -2 draws the score text in front of the scene.
 		text.position = new Vector3(transform.position.x , transform.position.y, -2f);
 		text.gameObject.GetComponent<ScoreFishScript>().scores = point;

@@ -13,7 +13,7 @@ public class PopupOpener : MonoBehaviour {
     public virtual void OpenPopup()
     {
 
-        GameObject popup = (GameObject)Instantiate(popupPrefab);
+        GameObject popup = Instantiate(popupPrefab);
 
         popup.SetActive(true);
         popup.transform.localScale = new Vector3(1, 1, 1);

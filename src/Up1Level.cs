@@ -45,7 +45,7 @@ public class Up1Level : MonoBehaviour {
     {
         // The effect is spawned at this item's position and removed after 4 seconds.
         Transform realPrefabPraticle;
-        realPrefabPraticle = Instantiate(prefabPraticle) as Transform;
+        realPrefabPraticle = Instantiate(prefabPraticle);
         realPrefabPraticle.position = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
         Destroy(realPrefabPraticle.gameObject, 4f);
     }
