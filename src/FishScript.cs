@@ -133,7 +133,6 @@ public class FishScript : MonoBehaviour {
 
             //di chuyen den X Y
             Vector2 desired = new Vector2(target.x - location.x, target.y - location.y);
-            desired = new Vector2(target.x - location.x, target.y - location.y);
             desired.Normalize();
             desired *= maxspeed;
             
@@ -246,7 +245,7 @@ private Vector2 TruncateVector(Vector2 a, float maxLength)
 
         float length = a.magnitude;
 
-        float ratio = (maxLength) / length;
+        float ratio = maxLength / length;
 
         ratio = ratio < 1f ? ratio : 1f;
 

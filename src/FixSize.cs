@@ -17,7 +17,6 @@ public class FixSize : MonoBehaviour {
         // Widens the background in proportion to how much wider the screen is than 854:480, e.g. a
         // 2.0 screen gives about 1.12.
         float widthRatio = screenRatio / targetRatio;
-        float heightRatio = targetRatio / screenRatio;
         GameObject.Find("BachGround").transform.localScale = new Vector3(sizeDefault * widthRatio, 1f, 1f);
 
 

@@ -319,13 +319,11 @@ public class GameManager : MonoBehaviour {
 	}
 
     void SetScoreEndGame(){
-        int maxLv = PlayerPrefs.GetInt ("level");
-        int scoreCurrent = PlayerPrefs.GetInt ("Score");
         // Score was already saved with this level added, so it is the leaderboard value as it is.
-        int newScore =  scoreCurrent;
+        int scoreCurrent = PlayerPrefs.GetInt ("Score");
         FindObjectOfType<MenuGameCompleteScript> ().SetCoinWin ();
 
-        GoogleLeaderboard.instance.OnAddScoreToLeaderBorad (newScore);
+        GoogleLeaderboard.instance.OnAddScoreToLeaderBorad (scoreCurrent);
 	}
     void ShowPopupRate(){
         if (PlayerPrefs.GetInt ("Rate") == 0) {

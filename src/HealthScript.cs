@@ -78,7 +78,6 @@ public class HealthScript : MonoBehaviour {
     /// </summary>
     private bool CheckParamInAnim(string paramName)
 	{
-		bool temp = false;
 		foreach(AnimatorControllerParameter par in anim.parameters)
 		{
 			if(par.name.CompareTo(paramName) == 0)
@@ -86,7 +85,7 @@ public class HealthScript : MonoBehaviour {
 				return true;
 			}
 		}
-		return temp;
+		return false;
 	}
 	IEnumerator WaitTimeLifeDelay1(float time)
 	{
@@ -316,7 +315,7 @@ public class HealthScript : MonoBehaviour {
 		{
 			
 			this.transform.position = new Vector3(0, 0,this.transform.position.z);
-			this.gameObject.GetComponent<FishPlayerScript>().taget = new Vector3(0, -10, this.transform.position.z);;
+			this.gameObject.GetComponent<FishPlayerScript>().taget = new Vector3(0, -10, this.transform.position.z);
 			this.gameObject.GetComponent<FishPlayerScript>().stopMove = false;
 			
 			this.die = true;
@@ -1172,7 +1171,7 @@ public class HealthScript : MonoBehaviour {
 		// scale, so the scale changes by the square root of the area ratio. Example: sizeNew = 8,
 		// s = 2, sizeOld = 0.5, scaleWold = 0.7 gives 2 * 0.5 * 0.7 = 0.7.
 		float size = Mathf.Sqrt(sizeNew/s) * sizeOld * scaleWold;
-        Debug.Log(("size new : " + size));
+        Debug.Log("size new : " + size);
 		transform.localScale = new Vector2(size,size);
 	}
 
@@ -1192,7 +1191,7 @@ public class HealthScript : MonoBehaviour {
 		// shrinks below size2.
 		float sizeNew = size2 + (size2 - s);
 		float size = Mathf.Sqrt(sizeNew/s) * sizeOld * scaleWold;
-        Debug.Log(("size new 2: " + size));
+        Debug.Log("size new 2: " + size);
 		transform.localScale = new Vector2(size,size);
 	}
 	

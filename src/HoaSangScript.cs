@@ -32,7 +32,7 @@ public class HoaSangScript : MonoBehaviour {
 		Vector2 steering = new Vector2 (desiredVelocity.x - velocity.x, desiredVelocity.y - velocity.y);
 
 		steering = TruncateVector(steering, maxForce);
-		velocity = TruncateVector (new Vector2((velocity.x + steering.x), (velocity.y + steering.y)), maxSpeed);
+		velocity = TruncateVector (new Vector2(velocity.x + steering.x, velocity.y + steering.y), maxSpeed);
 		
 	}
 	void FixedUpdate(){

@@ -9,7 +9,7 @@ public class ItemSpeedScript : MonoBehaviour {
 		// Without a SettingGame object the prefab scale is kept.
 		if (GameObject.FindWithTag ("SettingGame")) {
 			float scaleWorld = GameObject.FindWithTag ("SettingGame").GetComponent<SettingGame> ().scaleWold;
-			Vector3 scale = this.gameObject.transform.localScale;;
+			Vector3 scale = this.gameObject.transform.localScale;
 			this.gameObject.transform.localScale = new Vector3(scaleWorld * scale.x,scaleWorld *scale.y,scaleWorld*scale.z);
 		}
 	}

@@ -27,11 +27,6 @@ public class LightningMove : MonoBehaviour {
 
 	}
 	public void WalkToCoordinate(Vector3 startPos1, Vector3 endPos1) {
-		int totalDelay = 15;
-		int curretFrame = 1;
-		Vector3 tempCurrentCoord = endPos1;
-		Transform tempTransform = GetComponent<Transform>();
-
 		// SmoothStep with equal bounds returns speed, so each frame covers speed × deltaTime of
 		// the remaining gap. With speed 2 at 60 fps that is about 3.3%, easing in.
 		gameObject.transform.position = Vector3.Lerp(transform.position, target, Mathf.SmoothStep(speed ,speed, 1) * Time.deltaTime);

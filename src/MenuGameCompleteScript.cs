@@ -140,8 +140,7 @@ public class MenuGameCompleteScript : MonoBehaviour
     void loadLevel()
     {
         int level = GameObject.Find("Scripts").GetComponent<GameManager>().level + 1;
-        string p = level.ToString();
-        string nLevel = "Level" + p;
+        string nLevel = "Level" + level.ToString();
         Application.LoadLevel(nLevel); 
     }
 

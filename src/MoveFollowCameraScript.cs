@@ -23,6 +23,6 @@ public class MoveFollowCameraScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		newPoint = Camera.main.transform.position;
-		transform.position = new Vector3(originPoint.x+(newPoint.x - oldPoint.x),originPoint.y +(newPoint.y - oldPoint.y),(originPoint.z));
+		transform.position = new Vector3(originPoint.x+(newPoint.x - oldPoint.x),originPoint.y +(newPoint.y - oldPoint.y),originPoint.z);
 	}
 }

@@ -194,7 +194,6 @@ public class MySocial : MonoBehaviour {
 		if (GameObject.Find ("Scripts") != null) {
 			// The level is shown 1-based, so a stored level of 0 is shown as 1.
 			level=GameObject.Find ("Scripts").GetComponent<GameManager> ().level + 1;
-			string strLv=level.ToString();
 			Caption = "Big fish eat small fish : https://play.google.com/store/apps/details?id=com.velneto.fisheatfish";
 		} else {
 			Caption = "Big fish eat small fish : https://play.google.com/store/apps/details?id=com.velneto.fisheatfish";
@@ -216,7 +215,6 @@ public class MySocial : MonoBehaviour {
 		// Assumes an object named Scripts exists; if it does not, Find returns null and this line
 		// throws.
 		int level=GameObject.Find ("Scripts").GetComponent<GameManager> ().level + 1;
-		string strLv=level.ToString();
 		string Caption = languageManager.GetTextValue ("textShareSocial") + MyConstan.linkApp;
 		Destroy (tex);
 	}

@@ -34,7 +34,7 @@ public class Up1Level : MonoBehaviour {
                 SoundEffectsHelper.Instance.MakeEatItem1UpSound();
                 // Destroys this item's parent, so the whole food object goes, not just the
                 // trigger.
-                Destroy((gameObject.transform.parent).gameObject);
+                Destroy(gameObject.transform.parent.gameObject);
             }
         }
 
