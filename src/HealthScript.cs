@@ -23,7 +23,7 @@ public class HealthScript : MonoBehaviour {
     private FishScript fishScript;
     public float scaleWold = 0.7f;
 	private float sizeOld;
-    private float s;
+    private float areaOld;
     /// <summary>
     /// Scales the prefab by the world scale from the SettingGame object when that object exists.
     /// Otherwise scaleWold keeps its default of 0.7 but the transform is not scaled. This runs in
@@ -70,7 +70,7 @@ public class HealthScript : MonoBehaviour {
         sizeOld = transform.localScale.x;
         float h = GetComponent<SpriteRenderer>().bounds.size.x; // horizontal size
         float v = GetComponent<SpriteRenderer>().bounds.size.y; // vertical size
-        s = h * v; // surface
+        areaOld = h * v; // surface
 
     }
     /// <summary>
@@ -202,18 +202,18 @@ public class HealthScript : MonoBehaviour {
 		// ended.
 		if(col.gameObject.name.CompareTo("dau")== 0 && !gameManager.endGame)
 		{
-			GameObject gameobject1 = col.gameObject.transform.parent.gameObject;
-			HealthScript healthScript_gameobject1 = gameobject1.GetComponent<HealthScript>();
+			GameObject biter = col.gameObject.transform.parent.gameObject;
+			HealthScript biterHealthScript = biter.GetComponent<HealthScript>();
 
-			if (healthScript_gameobject1)
+			if (biterHealthScript)
 			{
 				// This fish is the smaller one, so the biter wins. An equal level falls into the
 				// else branch and does not count as an eat.
-				if (level < healthScript_gameobject1.level)
+				if (level < biterHealthScript.level)
 				{
 					// die1 marks a fish already credited to the player, so a second trigger in the
 					// same contact cannot award points twice.
-					if (gameobject1.tag.CompareTo("Player") == 0 && !this.die1)
+					if (biter.tag.CompareTo("Player") == 0 && !this.die1)
 					{
 						// Eating an ordinary fish adds level * 10 to the player's score, shows a
 						// floating score, and may grow the player. Example: level 3 gives 30
@@ -221,8 +221,8 @@ public class HealthScript : MonoBehaviour {
 						if (!this.isCaGai)
 						{
                             this.die1 = true;
-                            healthScript_gameobject1.dopmoi = true;
-							healthScript_gameobject1.scores += level * 10;
+                            biterHealthScript.dopmoi = true;
+							biterHealthScript.scores += level * 10;
 							Transform scoreFish = Instantiate(scoreFishPrefab);
 							scoreFish.position = new Vector3(this.transform.position.x, this.transform.position.y, -2);
 							scoreFish.gameObject.GetComponent<ScoreFishScript>().scores = level * 10;
@@ -234,7 +234,7 @@ public class HealthScript : MonoBehaviour {
                             // per-level growth and count logic.
                             if (!this.gameObject.GetComponent<FishScript>().inGroup)
 							{
-                                checkAddFish(healthScript_gameobject1, gameobject1);
+                                checkAddFish(biterHealthScript, biter);
                             }
                         }
 						else
@@ -243,14 +243,14 @@ public class HealthScript : MonoBehaviour {
                             // A spiny fish costs the player level * 10 points instead of adding
                             // them. The player still triggers the eat sound and growth check, and
                             // the spiny fish is pushed back against its own velocity.
-                            healthScript_gameobject1.scores -= level * 10;
+                            biterHealthScript.scores -= level * 10;
 							if (PlayerPrefs.GetInt("sound_fx") == 1)
 							{
 								SoundEffectsHelper.Instance.MakeDopMoiCaSound();
 							}
                             if (!this.gameObject.GetComponent<FishScript>().inGroup)
 							{
-                                checkAddFish(healthScript_gameobject1, gameobject1);
+                                checkAddFish(biterHealthScript, biter);
                             }
                             this.gameObject.GetComponent<Rigidbody2D>().AddForce(this.gameObject.GetComponent<Rigidbody2D>().velocity * (-20f));
                         }
@@ -280,7 +280,7 @@ public class HealthScript : MonoBehaviour {
 					else if (!die && this.gameObject.tag.CompareTo("Player") != 0)
 					{
 						die = true;
-						if (gameobject1.tag.CompareTo("Player") == 0)
+						if (biter.tag.CompareTo("Player") == 0)
 						{
 							die1 = true;
 						}
@@ -334,7 +334,7 @@ public class HealthScript : MonoBehaviour {
 			Destroy(col.gameObject);
 		}
 	}
-    public void checkAddFish(HealthScript healthScriptPlayer, GameObject gameobject1)
+    public void checkAddFish(HealthScript healthScriptPlayer, GameObject player)
     {
         // Each pair of game levels reads its thresholds from a different AddFishLevel component on
         // the "AddFish" object. Levels with no case here, and any value outside the listed ones,
@@ -356,14 +356,14 @@ public class HealthScript : MonoBehaviour {
                         // Growth sets an absolute scale from the inspector vectors times the world
                         // scale. It does not multiply the current scale, so repeating it leaves
                         // the size the same.
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -374,14 +374,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -392,14 +392,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -410,14 +410,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -428,14 +428,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -446,14 +446,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -464,14 +464,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -482,14 +482,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -500,14 +500,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -518,14 +518,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -536,14 +536,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -554,14 +554,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -572,14 +572,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -590,14 +590,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -608,14 +608,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -626,14 +626,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -644,14 +644,14 @@ public class HealthScript : MonoBehaviour {
                     if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer / 3 && healthScriptPlayer.level < addFish.scoreFish3)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale1 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish3 + 1;
                     }
                     else if (healthScriptPlayer.scores > addFish.maxScoreFishPlayer * 2 / 3 && healthScriptPlayer.level < addFish.scoreFish4)
                     {
 						addSoundBienHinh();
-                        gameobject1.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
-                        gameobject1.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
+                        player.transform.localScale = healthScriptPlayer.scale2 * healthScriptPlayer.scaleWold;
+                        player.GetComponent<HealthScript>().level = addFish.scoreFish4 + 1;
                     }
                 }
                 break;
@@ -1166,11 +1166,11 @@ public class HealthScript : MonoBehaviour {
 		// Target area is halfway between the two reference sprites' areas. Example: size1 = 2,
 		// size2 = 6 gives sizeNew = 2 + (6 - 2)/2 = 4.
 		float sizeNew = size1 + (size2 - size1)/2;
-		// Converts a target area into a uniform scale by the ratio to the area `s` measured at the
+		// Converts a target area into a uniform scale by the ratio to the area `areaOld` measured at the
 		// start scale `sizeOld`, then applies the world scale. Area grows with the square of the
 		// scale, so the scale changes by the square root of the area ratio. Example: sizeNew = 8,
-		// s = 2, sizeOld = 0.5, scaleWold = 0.7 gives 2 * 0.5 * 0.7 = 0.7.
-		float size = Mathf.Sqrt(sizeNew/s) * sizeOld * scaleWold;
+		// areaOld = 2, sizeOld = 0.5, scaleWold = 0.7 gives 2 * 0.5 * 0.7 = 0.7.
+		float size = Mathf.Sqrt(sizeNew/areaOld) * sizeOld * scaleWold;
         Debug.Log("size new : " + size);
 		transform.localScale = new Vector2(size,size);
 	}
@@ -1187,10 +1187,10 @@ public class HealthScript : MonoBehaviour {
 		float size2 = size2x * size2y;
 
 		// Target area is the second reference area plus how far it exceeds this fish's start area.
-		// Example: size2 = 6, s = 2 gives 6 + 4 = 10. If s is larger than size2, the target
+		// Example: size2 = 6, areaOld = 2 gives 6 + 4 = 10. If areaOld is larger than size2, the target
 		// shrinks below size2.
-		float sizeNew = size2 + (size2 - s);
-		float size = Mathf.Sqrt(sizeNew/s) * sizeOld * scaleWold;
+		float sizeNew = size2 + (size2 - areaOld);
+		float size = Mathf.Sqrt(sizeNew/areaOld) * sizeOld * scaleWold;
         Debug.Log("size new 2: " + size);
 		transform.localScale = new Vector2(size,size);
 	}

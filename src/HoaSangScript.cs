@@ -53,13 +53,13 @@ public class HoaSangScript : MonoBehaviour {
 	{
 		// Longer vectors are shortened to maxLength, e.g. length 2 and maxLength 0.4 give 0.4;
 		// shorter ones are kept. A zero vector stays zero.
-		float i = a.magnitude;
+		float length = a.magnitude;
 
-		float num = maxLength / i;
-		num = num < 1.0f ? num : 1.0f;
+		float ratio = maxLength / length;
+		ratio = ratio < 1.0f ? ratio : 1.0f;
 
-		a.x = a.x * num;
-		a.y = a.y * num;
+		a.x = a.x * ratio;
+		a.y = a.y * ratio;
 		return a;
 	}
 }

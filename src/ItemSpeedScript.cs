@@ -26,10 +26,10 @@ public class ItemSpeedScript : MonoBehaviour {
 			Destroy (gameObject);
 	}
 	void AddThunder(){
-		Transform gate = Instantiate (prefabThunder);
+		Transform thunder = Instantiate (prefabThunder);
 		// The thunder appears at y -7 below the item and is removed after 2 seconds.
-		gate.position = new Vector3 (gameObject.transform.position.x, -7, gameObject.transform.position.z);
-		Destroy (gate.gameObject,2);
+		thunder.position = new Vector3 (gameObject.transform.position.x, -7, gameObject.transform.position.z);
+		Destroy (thunder.gameObject,2);
 	}
 	void OnTriggerEnter2D(Collider2D col){
 		// Only the fish's child named "dau" collects the item; its parent holds FishPlayerScript.

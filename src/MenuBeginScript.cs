@@ -61,11 +61,11 @@ public class MenuBeginScript : MonoBehaviour {
 	void SetSizeBg(){
 		// 1.7777778 is 16:9. A 2.0 aspect widens Bg by 2.0 / 1.778 ≈ 1.125 and moves MyAds left by
 		// about 0.22 units; narrower screens move it right.
-		float des=1.7777778f;
+		float targetRatio=1.7777778f;
 
-		float scale = Screen.width/(Screen.height*1.0f);
-		Bg.transform.localScale = new Vector2(Bg.transform.localScale.x*scale/des,Bg.transform.localScale.y);
-		MyAds.transform.position = new Vector3 (MyAds.transform.position.x-(scale-des),MyAds.transform.position.y,MyAds.transform.position.z);
+		float screenRatio = Screen.width/(Screen.height*1.0f);
+		Bg.transform.localScale = new Vector2(Bg.transform.localScale.x*screenRatio/targetRatio,Bg.transform.localScale.y);
+		MyAds.transform.position = new Vector3 (MyAds.transform.position.x-(screenRatio-targetRatio),MyAds.transform.position.y,MyAds.transform.position.z);
 	}
 	/// <summary>
 	/// Indices are positions in iconFlags. No system language here maps to 6 or 11, and unlisted

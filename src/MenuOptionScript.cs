@@ -37,8 +37,8 @@ public class MenuOptionScript : MonoBehaviour
     {
         // Each button is checked on its own, so one tap can reach at most the topmost collider
         // under the pointer.
-        bool bul = Input.GetMouseButtonDown(0);
-        if (bul == true)
+        bool clickMouse = Input.GetMouseButtonDown(0);
+        if (clickMouse == true)
         {
             Vector3 v = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 v2 = new Vector2(v.x, v.y);

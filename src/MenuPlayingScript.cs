@@ -27,8 +27,8 @@ public class MenuPlayingScript : MonoBehaviour
     {
         time += Time.deltaTime;        
 
-        bool bul = Input.GetMouseButtonDown(0);
-        if (bul == true)
+        bool clickMouse = Input.GetMouseButtonDown(0);
+        if (clickMouse == true)
         {
             Vector3 v = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 v2 = new Vector2(v.x, v.y);

@@ -21,14 +21,14 @@ public class Up1Level : MonoBehaviour {
         // parent must carry a HealthScript.
         if (col.gameObject.name.CompareTo("dau") == 0&&!GameObject.Find("Scripts").GetComponent<GameManager>().endGame)
         {
-            GameObject gameobject1 = col.gameObject.transform.parent.gameObject;
-            HealthScript healthScript1 = (HealthScript)gameobject1.GetComponent("HealthScript");
+            GameObject fish = col.gameObject.transform.parent.gameObject;
+            HealthScript fishHealthScript = (HealthScript)fish.GetComponent("HealthScript");
             // Only a parent tagged "Player" gains the bonus.
-            if (gameobject1.tag.CompareTo("Player") == 0)
+            if (fish.tag.CompareTo("Player") == 0)
             {
-                AddScore(healthScript1, gameobject1);             
+                AddScore(fishHealthScript, fish);             
                 AddPraticle();
-                healthScript1.dopmoi = true;
+                fishHealthScript.dopmoi = true;
                 // The sound plays only when "sound_fx" is 1.
                 if(PlayerPrefs.GetInt("sound_fx") == 1)
                 SoundEffectsHelper.Instance.MakeEatItem1UpSound();
@@ -53,7 +53,7 @@ public class Up1Level : MonoBehaviour {
     /// <summary>
     /// Adds a third of the level's top player score.
     /// </summary>
-    public void AddScore(HealthScript healthScriptPlayer,GameObject gameobject1)
+    public void AddScore(HealthScript healthScriptPlayer,GameObject player)
     {
         // The level number picks which AddFish component supplies maxScoreFishPlayer. Levels are
         // paired through empty cases, so 1 runs the code for 2.
@@ -68,14 +68,14 @@ public class Up1Level : MonoBehaviour {
                 // Integer division drops the remainder, so 100 / 3 adds 33.
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a1.maxScoreFishPlayer / 3;
                 // Runs after the score is raised so it sees the new value.
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 3:
 
             case 4:
                 AddFishLevel2 a2 = GameObject.Find("AddFish").GetComponent<AddFishLevel2>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a2.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
 
             case 5:
@@ -83,28 +83,28 @@ public class Up1Level : MonoBehaviour {
             case 6:
                 AddFishLevel3 a3 = GameObject.Find("AddFish").GetComponent<AddFishLevel3>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a3.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 9:
 
             case 10:
                 AddFishLevel5 a5 = GameObject.Find("AddFish").GetComponent<AddFishLevel5>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a5.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 11:
 
             case 12:
                 AddFishLevel6 a6 = GameObject.Find("AddFish").GetComponent<AddFishLevel6>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a6.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 13:
 
             case 14:
                 AddFishLevel7 a7 = GameObject.Find("AddFish").GetComponent<AddFishLevel7>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a7.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 19:
 
@@ -113,14 +113,14 @@ public class Up1Level : MonoBehaviour {
             case 20:
                 AddFishLevel10 a8 = GameObject.Find("AddFish").GetComponent<AddFishLevel10>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a8.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 21:
 
             case 22:
                 AddFishLevel10 a9 = GameObject.Find("AddFish").GetComponent<AddFishLevel10>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a9.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
 
             case 23:
@@ -128,14 +128,14 @@ public class Up1Level : MonoBehaviour {
             case 24:
                 AddFishLevel10 a10 = GameObject.Find("AddFish").GetComponent<AddFishLevel10>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a10.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 25:
 
             case 26:
                 AddFishLevel10 a11 = GameObject.Find("AddFish").GetComponent<AddFishLevel10>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a11.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
 
             case 27:
@@ -143,14 +143,14 @@ public class Up1Level : MonoBehaviour {
             case 28:
                 AddFishLevel14 a12 = GameObject.Find("AddFish").GetComponent<AddFishLevel14>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a12.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 29:
 
             case 30:
                 AddFishLevel14 a13 = GameObject.Find("AddFish").GetComponent<AddFishLevel14>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a13.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
 
             case 31:
@@ -158,35 +158,35 @@ public class Up1Level : MonoBehaviour {
             case 32:
                 AddFishLevel16 a14 = GameObject.Find("AddFish").GetComponent<AddFishLevel16>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a14.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 33:
 
             case 34:
                 AddFishLevel16 a15 = GameObject.Find("AddFish").GetComponent<AddFishLevel16>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a15.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 35:
 
             case 36:
                 AddFishLevel14 a16 = GameObject.Find("AddFish").GetComponent<AddFishLevel14>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a16.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 37:
 
             case 38:
                 AddFishLevel14 a17 = GameObject.Find("AddFish").GetComponent<AddFishLevel14>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a17.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
             case 39:
 
             case 40:
                 AddFishLevel14 a18 = GameObject.Find("AddFish").GetComponent<AddFishLevel14>();
                 healthScriptPlayer.scores = healthScriptPlayer.scores + a18.maxScoreFishPlayer / 3;
-                healthScriptPlayer.checkAddFish(healthScriptPlayer, gameobject1);
+                healthScriptPlayer.checkAddFish(healthScriptPlayer, player);
                 break;
         }
     }
