@@ -40,15 +40,15 @@ public class PointScript : MonoBehaviour {
 		scores = healthScriptPlayer.scores;
 		// Example: 123456 splits into 1, 2, 3, 4, 5 and 6. sprites needs entries 0 to 9, and
 		// scores of 1000000 or more give a first digit above 9.
-		tramnhin = scores / 100000;
-		chucnghin = (scores - (tramnhin * 100000)) / 10000;
-		nghin = (scores - (tramnhin * 100000) - (chucnghin * 10000)) / 1000;
-		tram = (scores - (tramnhin * 100000) - (chucnghin * 10000) - (nghin * 1000)) / 100;
-		chuc = (scores - (tramnhin * 100000) - (chucnghin * 10000) - (nghin * 1000) - (tram * 100)) / 10;
-		donvi = scores - (tramnhin * 100000) - (chucnghin * 10000) - (nghin * 1000) - (tram * 100) - (chuc * 10);
+		tramnghin = scores / 100000;
+		chucnghin = (scores - (tramnghin * 100000)) / 10000;
+		nghin = (scores - (tramnghin * 100000) - (chucnghin * 10000)) / 1000;
+		tram = (scores - (tramnghin * 100000) - (chucnghin * 10000) - (nghin * 1000)) / 100;
+		chuc = (scores - (tramnghin * 100000) - (chucnghin * 10000) - (nghin * 1000) - (tram * 100)) / 10;
+		donvi = scores - (tramnghin * 100000) - (chucnghin * 10000) - (nghin * 1000) - (tram * 100) - (chuc * 10);
 		if(k == 0 )
 		{
-			hang = tramnhin;
+			hang = tramnghin;
 			srTramNghin.sprite = sprites[hang];
 		}
 		else if(k == 1)
@@ -78,7 +78,7 @@ public class PointScript : MonoBehaviour {
 		}
 	}
 
-	private int tramnhin;
+	private int tramnghin;
 	private int chucnghin;
 	private int nghin;
 	private int tram;

@@ -21,15 +21,15 @@ public class ScoreFishScript : MonoBehaviour
         if (this.gameObject.tag != "scoreFish")//score default
         {
             scores = transform.parent.gameObject.GetComponent<ScoreFishScript>().scores;
-            // Splits scores into six decimal digits. For example, 123456 gives tram 1, chuc 2,
-            // ngan 3, tram1 4, chuc1 5 and dvi 6. This holds for 0 to 999999; a larger score makes
-            // tram above 9.
-            int tram = scores / 100000;
-            int chuc = (scores - tram * 100000) / 10000;
-            int ngan = (scores - tram * 100000 - chuc * 10000) / 1000;
-            int tram1 = (scores - tram * 100000 - chuc * 10000 - ngan * 1000) / 100;
-            int chuc1 = (scores - tram * 100000 - chuc * 10000 - ngan * 1000 - tram1 * 100) / 10;
-            int dvi = scores - tram * 100000 - chuc * 10000 - ngan * 1000 - tram1 * 100 - chuc1 * 10;
+            // Splits scores into six decimal digits. For example, 123456 gives tramnghin 1,
+            // chucnghin 2, nghin 3, tram 4, chuc 5 and donvi 6. This holds for 0 to 999999; a larger
+            // score makes tramnghin above 9.
+            int tramnghin = scores / 100000;
+            int chucnghin = (scores - tramnghin * 100000) / 10000;
+            int nghin = (scores - tramnghin * 100000 - chucnghin * 10000) / 1000;
+            int tram = (scores - tramnghin * 100000 - chucnghin * 10000 - nghin * 1000) / 100;
+            int chuc = (scores - tramnghin * 100000 - chucnghin * 10000 - nghin * 1000 - tram * 100) / 10;
+            int donvi = scores - tramnghin * 100000 - chucnghin * 10000 - nghin * 1000 - tram * 100 - chuc * 10;
             // k picks which digit this object shows, from 0 for the highest to 5 for the lowest.
             if (k == 0)
             {                
@@ -42,7 +42,7 @@ public class ScoreFishScript : MonoBehaviour
                 {
                     this.gameObject.SetActive(false);
                 }
-                hang = tram;    
+                hang = tramnghin;    
                 SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
                 // sprites needs at least ten entries, indexed by the digit value.
                 spriteRenderer.sprite = sprites[hang];
@@ -57,7 +57,7 @@ public class ScoreFishScript : MonoBehaviour
                 {
                     this.gameObject.SetActive(false);
                 }
-                hang = chuc;               
+                hang = chucnghin;               
                 SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
                 spriteRenderer.sprite = sprites[hang];
             }
@@ -71,7 +71,7 @@ public class ScoreFishScript : MonoBehaviour
                 {
                     this.gameObject.SetActive(false);
                 }                
-                hang = ngan;             
+                hang = nghin;             
                 SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
                 spriteRenderer.sprite = sprites[hang]; 
             }
@@ -85,7 +85,7 @@ public class ScoreFishScript : MonoBehaviour
                 {
                     this.gameObject.SetActive(false);
                 }
-                hang = tram1;               
+                hang = tram;               
                 SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
                 spriteRenderer.sprite = sprites[hang];
             }
@@ -93,14 +93,14 @@ public class ScoreFishScript : MonoBehaviour
             {
                 // The last two digits always show, so a score of 0 appears as "00".
                 this.gameObject.SetActive(true);
-                hang = chuc1;               
+                hang = chuc;               
                 SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
                 spriteRenderer.sprite = sprites[hang];
             }
             else if (k == 5)
             {
                 this.gameObject.SetActive(true);
-                hang = dvi;               
+                hang = donvi;               
                 SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
                 spriteRenderer.sprite = sprites[hang];
             }
