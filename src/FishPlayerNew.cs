@@ -81,7 +81,7 @@ public class FishPlayerNew : MonoBehaviour {
 
             if (touch.phase == TouchPhase.Began)
             {
-                if(PlayerPrefs.GetInt("typeControler") == 1)
+                if(PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch)
                 {
                     joyStick.SetActive(false);
                 }
@@ -152,7 +152,7 @@ public class FishPlayerNew : MonoBehaviour {
             stopMoveTouch = true;
         }
 
-        if(PlayerPrefs.GetInt("typeControler") == 1 && !gameManager.endGame)
+        if(PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch && !gameManager.endGame)
         {
             // When flipped, local X points the other way, so X is negated to keep world movement
             // matching the drag.

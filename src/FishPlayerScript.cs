@@ -125,7 +125,7 @@ public class FishPlayerScript : MonoBehaviour {
                 origin = touch.position;
                 oldPosition = transform.position;
 
-                if (PlayerPrefs.GetInt("typeControler") == 1)
+                if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch)
                 {
                     joyStick.SetActive(false);
                 }
@@ -143,7 +143,7 @@ public class FishPlayerScript : MonoBehaviour {
                 smoothDirection = direction;
                 origin = touch.position;
 
-                if (PlayerPrefs.GetInt("typeControler") == 1 && touchPointTransform.gameObject)
+                if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch && touchPointTransform.gameObject)
                 {
                     touchPointTransform.position = touchWorldPoint;
                     // Parenting makes the fish follow the marker as it moves to the touch, with no

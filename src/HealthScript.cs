@@ -59,7 +59,7 @@ public class HealthScript : MonoBehaviour {
 			lifes = 3;
             // A sound_fx preference that is unset reads as 0, so sound stays off until it is set
             // to 1.
-            if (PlayerPrefs.GetInt("sound_fx") == 1)
+            if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
             {
                 SoundEffectsHelper.Instance.MakeThaCaXuongNuocSound();
             }
@@ -226,7 +226,7 @@ public class HealthScript : MonoBehaviour {
 							Transform scoreFish = Instantiate(scoreFishPrefab);
 							scoreFish.position = new Vector3(this.transform.position.x, this.transform.position.y, -2);
 							scoreFish.gameObject.GetComponent<ScoreFishScript>().scores = level * 10;
-							if (PlayerPrefs.GetInt("sound_fx") == 1)
+							if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
 							{
 								SoundEffectsHelper.Instance.MakeDopMoiCaSound();
 							}
@@ -244,7 +244,7 @@ public class HealthScript : MonoBehaviour {
                             // them. The player still triggers the eat sound and growth check, and
                             // the spiny fish is pushed back against its own velocity.
                             biterHealthScript.scores -= level * 10;
-							if (PlayerPrefs.GetInt("sound_fx") == 1)
+							if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
 							{
 								SoundEffectsHelper.Instance.MakeDopMoiCaSound();
 							}
@@ -271,7 +271,7 @@ public class HealthScript : MonoBehaviour {
 						timeLifeDelayNow = timeLifeDelay;
 						checkBiDop();
 
-						if (PlayerPrefs.GetInt("sound_fx") == 1)
+						if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
 						{
 							SoundEffectsHelper.Instance.MakeBiDopSound();
 						}
@@ -323,7 +323,7 @@ public class HealthScript : MonoBehaviour {
 			timeLifeDelayNow = timeLifeDelay;
 			checkBiDop();
 							
-			if (PlayerPrefs.GetInt("sound_fx") == 1)
+			if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
 			{
 				SoundEffectsHelper.Instance.MakeBiDopSound();
 			}
@@ -1147,7 +1147,7 @@ public class HealthScript : MonoBehaviour {
 			popUpFishAbleEat.timeDelay = 3;
 			popUpFishAbleEat.levelFish = popUpFishAbleEat.levelFish + 1;
 			popUpFishAbleEat.show();
-			if (PlayerPrefs.GetInt("sound_fx") == 1)
+			if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
 				SoundEffectsHelper.Instance.MakeBienHinhSound();
 		
 	}

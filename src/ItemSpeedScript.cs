@@ -45,7 +45,7 @@ public class ItemSpeedScript : MonoBehaviour {
 						script.isUpSpeed = true;
 						script.timeUpSpeed = 5;
 					}
-					if (PlayerPrefs.GetInt ("sound_fx") == 1) {
+					if (PlayerPrefs.GetInt ("sound_fx") == MyConstan.Value_sound_fx_on) {
 						SoundEffectsHelper.Instance.MakeEatItemUpSpeedSound ();
 					}
 					AddThunder ();

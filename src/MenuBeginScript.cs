@@ -31,11 +31,11 @@ public class MenuBeginScript : MonoBehaviour {
 		// GetInt returns 0 for missing keys, so 0 is treated as unset and replaced by 1. These
 		// settings therefore cannot persist 0 as an off value.
 		if (PlayerPrefs.GetInt ("typeControler") == 0)
-			PlayerPrefs.SetInt ("typeControler", 1);
+			PlayerPrefs.SetInt ("typeControler", MyConstan.Value_TypeController_Touch);
 		if (PlayerPrefs.GetInt ("music_bg") == 0)
-			PlayerPrefs.SetInt ("music_bg", 1);
+			PlayerPrefs.SetInt ("music_bg", MyConstan.Value_music_bg_on);
 		if (PlayerPrefs.GetInt ("sound_fx") == 0)
-			PlayerPrefs.SetInt ("sound_fx", 1);
+			PlayerPrefs.SetInt ("sound_fx", MyConstan.Value_sound_fx_on);
 		//block android
 		btLeaderboard.gameObject.SetActive(true);
 		btGamecenter.gameObject.SetActive(false);

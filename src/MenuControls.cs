@@ -50,17 +50,17 @@ public class MenuControls : MonoBehaviour {
 	/// unchanged.
 	/// </summary>
 	void SetSelectButton(){
-		if (PlayerPrefs.GetInt ("typeControler") == 2) {
+		if (PlayerPrefs.GetInt ("typeControler") == MyConstan.Value_TypeController_Sensor) {
 			btSensor.image.color = selectColor;
 			btGamePad.image.color = notSelectColor;
 			btTouch.image.color = notSelectColor;
 		}
-		if (PlayerPrefs.GetInt ("typeControler") ==3) {
+		if (PlayerPrefs.GetInt ("typeControler") ==MyConstan.Value_TypeController_GamePad) {
 			btGamePad.image.color = selectColor;
 			btSensor.image.color = notSelectColor;
 			btTouch.image.color = notSelectColor;
 		}
-		if (PlayerPrefs.GetInt ("typeControler") == 1) {
+		if (PlayerPrefs.GetInt ("typeControler") == MyConstan.Value_TypeController_Touch) {
 			btTouch.image.color = selectColor;
 			btGamePad.image.color = notSelectColor;
 			btSensor.image.color = notSelectColor;
@@ -85,7 +85,7 @@ public class MenuControls : MonoBehaviour {
 			animator.SetBool ("hide", true);
 		}
 		// The joystick is visible only for type 3 and is reapplied on every toggle.
-		if (PlayerPrefs.GetInt ("typeControler") == 3) {
+		if (PlayerPrefs.GetInt ("typeControler") == MyConstan.Value_TypeController_GamePad) {
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<FishJoystick> ().joystick.gameObject.SetActive (true);
 		} else {
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<FishJoystick> ().joystick.gameObject.SetActive (false);
@@ -93,17 +93,17 @@ public class MenuControls : MonoBehaviour {
 	}
 	public void ClickSensor(){
 		// Each choice saves the type, recolours the buttons and toggles the menu with ShowHide.
-		PlayerPrefs.SetInt ("typeControler", 2);
+		PlayerPrefs.SetInt ("typeControler", MyConstan.Value_TypeController_Sensor);
 		SetSelectButton ();
 		ShowHide ();
 	}
 	public void ClickGamePad(){
-		PlayerPrefs.SetInt ("typeControler", 3);
+		PlayerPrefs.SetInt ("typeControler", MyConstan.Value_TypeController_GamePad);
 		SetSelectButton ();
 		ShowHide ();
 	}
 	public void ClickTouch(){
-		PlayerPrefs.SetInt ("typeControler", 1);
+		PlayerPrefs.SetInt ("typeControler", MyConstan.Value_TypeController_Touch);
 		SetSelectButton ();
 		ShowHide ();
 	}

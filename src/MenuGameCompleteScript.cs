@@ -208,8 +208,8 @@ public class MenuGameCompleteScript : MonoBehaviour
     {
         // The running total counts the share bonus, but the balance only gets the new 100, so the
         // label shows the total earned on this panel.
-        coin += 100;
-        CoinManager.instance.UpdateCoin(100);
+        coin += MyConstan.Coin_ShareSuccess;
+        CoinManager.instance.UpdateCoin(MyConstan.Coin_ShareSuccess);
         textCoin.text = "Get " + coin.ToString() + " coin";
     }
     public void ShowVideoRewardSuccess()
@@ -218,8 +218,8 @@ public class MenuGameCompleteScript : MonoBehaviour
         {
             ShowAdsManager.instance.ShowVideoGetCoin(delegate
             {
-                CoinManager.instance.UpdateCoin(100);
-                coin += 100;
+                CoinManager.instance.UpdateCoin(MyConstan.Coin_Video);
+                coin += MyConstan.Coin_Video;
                 textCoin.text = "Get " + coin.ToString() + " coin";
             });
 

@@ -58,12 +58,12 @@ public class MenuGameOver : MonoBehaviour
     /// </summary>
     public void ClickYesSkipLevel()
     {
-        if (CoinManager.instance.coin >= 1000)
+        if (CoinManager.instance.coin >= MyConstan.Coin_Unlock)
         {    
             // Stored level 5 becomes 6, and "Level6" is then loaded.
             PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
             string nameLevel = "Level" + PlayerPrefs.GetInt("level").ToString();
-            CoinManager.instance.UpdateCoin(-1000);
+            CoinManager.instance.UpdateCoin(-MyConstan.Coin_Unlock);
             SceneManager.LoadScene(nameLevel);
             UnityAnalyticsManager.instance.ActionEvent("UnLock Next Level");                     
            
@@ -80,9 +80,9 @@ public class MenuGameOver : MonoBehaviour
         {
             ShowAdsManager.instance.ShowVideoGetCoin(delegate
             {
-                CoinManager.instance.UpdateCoin(100);
+                CoinManager.instance.UpdateCoin(MyConstan.Coin_Video);
                 textCoin.gameObject.SetActive(true);
-                coin += 100;
+                coin += MyConstan.Coin_Video;
                 textCoin.text = "you get " + coin.ToString() + " coin";
             });
         }
@@ -102,7 +102,7 @@ public class MenuGameOver : MonoBehaviour
     public void ShareSuccess()
     {
         textCoin.gameObject.SetActive(true);
-        coin += 100;
+        coin += MyConstan.Coin_ShareSuccess;
         textCoin.text = "get " + coin.ToString() + " coin";
     }
     public void ClickYes()

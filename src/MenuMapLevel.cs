@@ -30,8 +30,8 @@ public class MenuMapLevel : MonoBehaviour
 	{
 		textYourCoin.text = CoinManager.instance.coin.ToString ();
 		// Both labels show 100, which must match the amount credited in ClickVideo.
-		textCoinVideo.text = "+" + 100.ToString ();
-		textCoinShareFace.text = "+" + 100.ToString ();
+		textCoinVideo.text = "+" + MyConstan.Coin_Video.ToString ();
+		textCoinShareFace.text = "+" + MyConstan.Coin_ShareSuccess.ToString ();
 		languageManager = LanguageManager.Instance;
 		languageManager.OnChangeLanguage += OnChangeLanguage;
 		SetLanguage (PlayerPrefs.GetInt ("Language"));
@@ -192,7 +192,7 @@ public class MenuMapLevel : MonoBehaviour
 		if (ShowAdsManager.instance.CheckShowRewardAds ()) {
 			// The 100 coins are added once the video was watched to the end.
 			ShowAdsManager.instance.ShowVideoGetCoin (delegate {
-				CoinManager.instance.UpdateCoin (100);
+				CoinManager.instance.UpdateCoin (MyConstan.Coin_Video);
 				textYourCoin.text = CoinManager.instance.coin.ToString ();
 			});
 		} else {
@@ -214,12 +214,12 @@ public class MenuMapLevel : MonoBehaviour
 	{
 		// An unlock costs 1000 coins and stops at level 40. ShowPopupUnlock uses the same 1000 to
 		// choose its text.
-		if (CoinManager.instance.coin >= 1000 && PlayerPrefs.GetInt ("level") < 40) {
+		if (CoinManager.instance.coin >= MyConstan.Coin_Unlock && PlayerPrefs.GetInt ("level") < 40) {
 			PlayerPrefs.SetInt ("level", PlayerPrefs.GetInt ("level") + 1);
 			// The level is raised first, so the scene name is the new level: a saved 7 loads
 			// "Level8".
 			string level = "Level" + PlayerPrefs.GetInt ("level").ToString ();
-			CoinManager.instance.UpdateCoin (-1000);
+			CoinManager.instance.UpdateCoin (-MyConstan.Coin_Unlock);
 			SceneManager.LoadScene (level);
 			// LoadScene switches scenes at the end of the frame, so this call still runs.
 			UnityAnalyticsManager.instance.ActionEvent ("UnLock Next Level");
@@ -235,7 +235,7 @@ public class MenuMapLevel : MonoBehaviour
 	{
 		// Below 1000 coins the unlock button is hidden, so this popup offers no way to call
 		// UnlockNextLevel.
-		if (CoinManager.instance.coin < 1000) {
+		if (CoinManager.instance.coin < MyConstan.Coin_Unlock) {
 			textPopupUnlock.text = notEnoughCoin;
 			btUnlockNextLevel.gameObject.SetActive (false);
 		} else {

@@ -37,38 +37,38 @@ public class MenuOptionPlay : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("typeControler") == 0)
         {
-            PlayerPrefs.SetInt("typeControler", 1);
+            PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_Touch);
         }
         if (PlayerPrefs.GetInt("music_bg") == 0)
         {
-            PlayerPrefs.SetInt("music_bg", 1);
+            PlayerPrefs.SetInt("music_bg", MyConstan.Value_music_bg_on);
         }
         if (PlayerPrefs.GetInt("sound_fx") == 0)
         {
-            PlayerPrefs.SetInt("sound_fx", 1);
+            PlayerPrefs.SetInt("sound_fx", MyConstan.Value_sound_fx_on);
         }
 
         // Only one of the three controller buttons shows the open sprite at a time; the click
         // handlers below keep the same rule.
-        if (PlayerPrefs.GetInt("typeControler") == 1)
+        if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch)
         {
             btTouch.GetComponent<Image>().sprite = openSprite;
             btGamepad.GetComponent<Image>().sprite = closeSprite;
             btSensor.GetComponent<Image>().sprite = closeSprite;
         }
-        else if (PlayerPrefs.GetInt("typeControler") == 3)
+        else if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_GamePad)
         {
             btTouch.GetComponent<Image>().sprite = closeSprite;
             btGamepad.GetComponent<Image>().sprite = openSprite;
             btSensor.GetComponent<Image>().sprite = closeSprite;
         }
-        else if (PlayerPrefs.GetInt("typeControler") == 2)
+        else if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Sensor)
         {
             btTouch.GetComponent<Image>().sprite = closeSprite;
             btGamepad.GetComponent<Image>().sprite = closeSprite;
             btSensor.GetComponent<Image>().sprite = openSprite;
         }
-        if (PlayerPrefs.GetInt("music_bg") == 1)
+        if (PlayerPrefs.GetInt("music_bg") == MyConstan.Value_music_bg_on)
         {
             btMusicBg.GetComponent<Image>().sprite = openSprite;
         }
@@ -76,7 +76,7 @@ public class MenuOptionPlay : MonoBehaviour
         {
             btMusicBg.GetComponent<Image>().sprite = closeSprite;
         }
-        if (PlayerPrefs.GetInt("sound_fx") == 1)
+        if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
         {
             btSoundFx.GetComponent<Image>().sprite = openSprite;
         }
@@ -88,9 +88,9 @@ public class MenuOptionPlay : MonoBehaviour
 
     public void ClickTouch()
     {
-        if (PlayerPrefs.GetInt("typeControler") != 1)
+        if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Touch)
         {
-            PlayerPrefs.SetInt("typeControler", 1);
+            PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_Touch);
             btTouch.GetComponent<Image>().sprite = openSprite;
             btGamepad.GetComponent<Image>().sprite = closeSprite;
             btSensor.GetComponent<Image>().sprite = closeSprite;
@@ -98,9 +98,9 @@ public class MenuOptionPlay : MonoBehaviour
     }
     public void ClickSensor()
     {
-        if (PlayerPrefs.GetInt("typeControler") != 2)
+        if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Sensor)
         {
-            PlayerPrefs.SetInt("typeControler", 2);
+            PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_Sensor);
             btTouch.GetComponent<Image>().sprite = closeSprite;
             btGamepad.GetComponent<Image>().sprite = closeSprite;
             btSensor.GetComponent<Image>().sprite = openSprite;
@@ -108,9 +108,9 @@ public class MenuOptionPlay : MonoBehaviour
     }
     public void ClickGamepad()
     {
-        if (PlayerPrefs.GetInt("typeControler") != 3)
+        if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_GamePad)
         {
-            PlayerPrefs.SetInt("typeControler", 3);
+            PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_GamePad);
             btTouch.GetComponent<Image>().sprite = closeSprite;
             btGamepad.GetComponent<Image>().sprite = openSprite;
             btSensor.GetComponent<Image>().sprite = closeSprite;
@@ -121,27 +121,27 @@ public class MenuOptionPlay : MonoBehaviour
     {
         // Any value other than 2 turns music off. The sound toggle below tests for 1 instead, but
         // after SetBegin both see only 1 or 2.
-        if (PlayerPrefs.GetInt("music_bg") == 2)
+        if (PlayerPrefs.GetInt("music_bg") == MyConstan.Value_music_bg_off)
         {
-            PlayerPrefs.SetInt("music_bg", 1);
+            PlayerPrefs.SetInt("music_bg", MyConstan.Value_music_bg_on);
             btMusicBg.GetComponent<Image>().sprite = openSprite;
         }
         else
         {
-            PlayerPrefs.SetInt("music_bg", 2);
+            PlayerPrefs.SetInt("music_bg", MyConstan.Value_music_bg_off);
             btMusicBg.GetComponent<Image>().sprite = closeSprite;
         }
     }
     public void ClickSoundFx()
     {
-        if (PlayerPrefs.GetInt("sound_fx") == 1)
+        if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
         {
-            PlayerPrefs.SetInt("sound_fx", 2);
+            PlayerPrefs.SetInt("sound_fx", MyConstan.Value_sound_fx_off);
             btSoundFx.GetComponent<Image>().sprite = closeSprite;
         }
         else
         {
-            PlayerPrefs.SetInt("sound_fx", 1);
+            PlayerPrefs.SetInt("sound_fx", MyConstan.Value_sound_fx_on);
             btSoundFx.GetComponent<Image>().sprite = openSprite;
         }
     }
@@ -154,7 +154,7 @@ public class MenuOptionPlay : MonoBehaviour
     public void ClickBack()
     {        
         Time.timeScale = 1;
-        if (PlayerPrefs.GetInt("typeControler") == 3)
+        if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_GamePad)
         {
             GameObject.FindGameObjectWithTag("Player").GetComponent<FishJoystick>().joystick.gameObject.SetActive(true);
         }

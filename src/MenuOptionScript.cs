@@ -17,15 +17,15 @@ public class MenuOptionScript : MonoBehaviour
         // Writes defaults before SetBegin so a first launch shows touch, music and sound as on.
         if (PlayerPrefs.GetInt("typeControler") == 0)
         {
-            PlayerPrefs.SetInt("typeControler", 1);
+            PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_Touch);
         }
         if (PlayerPrefs.GetInt("music_bg") == 0)
         {
-            PlayerPrefs.SetInt("music_bg", 1);
+            PlayerPrefs.SetInt("music_bg", MyConstan.Value_music_bg_on);
         }
         if (PlayerPrefs.GetInt("sound_fx") == 0)
         {
-            PlayerPrefs.SetInt("sound_fx", 1);
+            PlayerPrefs.SetInt("sound_fx", MyConstan.Value_sound_fx_on);
         }
 
 
@@ -45,64 +45,64 @@ public class MenuOptionScript : MonoBehaviour
             if (btTouch.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v2))
             {
                 PlaySoundButton();
-                if (PlayerPrefs.GetInt("typeControler") != 1)
+                if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Touch)
                 {
                     SetImage(btTouch, openSprite);
                     SetImage(btGamepad, closeSprite);
                     SetImage(btSensor, closeSprite);
-                    PlayerPrefs.SetInt("typeControler", 1);
+                    PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_Touch);
                 }
             }
             if (btGamepad.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v2))
             {
                 PlaySoundButton();
-                if (PlayerPrefs.GetInt("typeControler") != 3)
+                if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_GamePad)
                 {
                     SetImage(btTouch, closeSprite);
                     SetImage(btGamepad, openSprite);
                     SetImage(btSensor, closeSprite);
-                    PlayerPrefs.SetInt("typeControler", 3);
+                    PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_GamePad);
                 }
             }
             if (btSensor.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v2))
             {
                 PlaySoundButton();
-                if (PlayerPrefs.GetInt("typeControler") != 2)
+                if (PlayerPrefs.GetInt("typeControler") != MyConstan.Value_TypeController_Sensor)
                 {
                     SetImage(btTouch, closeSprite);
                     SetImage(btGamepad, closeSprite);
                     SetImage(btSensor, openSprite);
-                    PlayerPrefs.SetInt("typeControler", 2);
+                    PlayerPrefs.SetInt("typeControler", MyConstan.Value_TypeController_Sensor);
                 }
             }
             if (btMusicBg.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v2))
             {
                 PlaySoundButton();
-                if (PlayerPrefs.GetInt("music_bg") != 1)
+                if (PlayerPrefs.GetInt("music_bg") != MyConstan.Value_music_bg_on)
                 {
                     SetImage(btMusicBg, openSprite);
-                    PlayerPrefs.SetInt("music_bg", 1);
+                    PlayerPrefs.SetInt("music_bg", MyConstan.Value_music_bg_on);
 
                 }
                 else
                 {
                     SetImage(btMusicBg, closeSprite);
-                    PlayerPrefs.SetInt("music_bg", 2);
+                    PlayerPrefs.SetInt("music_bg", MyConstan.Value_music_bg_off);
                 }
             }
             if (btSoundFx.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v2))
             {
                 PlaySoundButton();
                 // Any value other than 1 counts as off here, so the tap turns it on.
-                if (PlayerPrefs.GetInt("sound_fx") != 1)
+                if (PlayerPrefs.GetInt("sound_fx") != MyConstan.Value_sound_fx_on)
                 {
                     SetImage(btSoundFx, openSprite);
-                    PlayerPrefs.SetInt("sound_fx", 1);
+                    PlayerPrefs.SetInt("sound_fx", MyConstan.Value_sound_fx_on);
                 }
                 else
                 {
                     SetImage(btSoundFx, closeSprite);
-                    PlayerPrefs.SetInt("sound_fx", 2);
+                    PlayerPrefs.SetInt("sound_fx", MyConstan.Value_sound_fx_off);
                 }
             }
             if (btBack.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v2))
@@ -118,7 +118,7 @@ public class MenuOptionScript : MonoBehaviour
     /// </summary>
     void PlaySoundButton()
     {
-        if (PlayerPrefs.GetInt("sound_fx") == 1)
+        if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
         {
             SoundEffectsHelper.Instance.MakeButtonSound();
         }
@@ -126,7 +126,7 @@ public class MenuOptionScript : MonoBehaviour
 
     void SetBegin()
     {
-        if (PlayerPrefs.GetInt("typeControler") == 1)
+        if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Touch)
         {
             SetImage(btTouch, openSprite);
         }
@@ -134,7 +134,7 @@ public class MenuOptionScript : MonoBehaviour
         {
             SetImage(btTouch, closeSprite);
         }
-        if (PlayerPrefs.GetInt("typeControler") == 3)
+        if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_GamePad)
         {
             SetImage(btGamepad, openSprite);
         }
@@ -142,7 +142,7 @@ public class MenuOptionScript : MonoBehaviour
         {
             SetImage(btGamepad, closeSprite);
         }
-        if (PlayerPrefs.GetInt("typeControler") == 2)
+        if (PlayerPrefs.GetInt("typeControler") == MyConstan.Value_TypeController_Sensor)
         {
             SetImage(btSensor, openSprite);
         }
@@ -150,7 +150,7 @@ public class MenuOptionScript : MonoBehaviour
         {
             SetImage(btSensor, closeSprite);
         }
-        if (PlayerPrefs.GetInt("music_bg") == 1)
+        if (PlayerPrefs.GetInt("music_bg") == MyConstan.Value_music_bg_on)
         {
             SetImage(btMusicBg, openSprite);
         }
@@ -158,7 +158,7 @@ public class MenuOptionScript : MonoBehaviour
         {
             SetImage(btMusicBg, closeSprite);
         }
-        if (PlayerPrefs.GetInt("sound_fx") == 1)
+        if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
         {
             SetImage(btSoundFx, openSprite);
         }

@@ -34,7 +34,7 @@ public class MenuPlayingScript : MonoBehaviour
             Vector2 v2 = new Vector2(v.x, v.y);
             if (this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v2))
             {
-                if (PlayerPrefs.GetInt("sound_fx") == 1)
+                if (PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
                 {
                     SoundEffectsHelper.Instance.MakeButtonSound();
                 }

@@ -30,7 +30,7 @@ public class PopupShop : MonoBehaviour
             // The 100 coins are credited once the video was watched to the end.
             ShowAdsManager.instance.ShowVideoGetCoin(delegate
             {
-                CoinManager.instance.UpdateCoin(100);
+                CoinManager.instance.UpdateCoin(MyConstan.Coin_Video);
             });
         }
         else

@@ -30,7 +30,7 @@ public class Up1Level : MonoBehaviour {
                 AddPraticle();
                 fishHealthScript.dopmoi = true;
                 // The sound plays only when "sound_fx" is 1.
-                if(PlayerPrefs.GetInt("sound_fx") == 1)
+                if(PlayerPrefs.GetInt("sound_fx") == MyConstan.Value_sound_fx_on)
                 SoundEffectsHelper.Instance.MakeEatItem1UpSound();
                 // Destroys this item's parent, so the whole food object goes, not just the
                 // trigger.

@@ -34,7 +34,7 @@ public class VideoAdsUnity : MonoBehaviour
     private void GetCoinResult(ShowResult result)
     {
         if (result == ShowResult.Finished)
-            CoinManager.instance.UpdateCoin(100);
+            CoinManager.instance.UpdateCoin(MyConstan.Coin_Video);
     }
     /// <summary>
     /// Unlike ShowVideoGetCoin, this path has no fallback placement.
