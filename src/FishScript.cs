@@ -67,7 +67,7 @@ public class FishScript : MonoBehaviour {
 
         if (inGroup == false)
         {
-            taget = new Vector3(Random.Range(-maxX, maxX)/ 100, Random.Range(-maxY, maxY) / 100);
+            taget = new Vector2(Random.Range(-maxX, maxX)/ 100, Random.Range(-maxY, maxY) / 100);
         }
         else
         {

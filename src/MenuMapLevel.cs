@@ -29,7 +29,7 @@ public class MenuMapLevel : MonoBehaviour
 	void Start ()
 	{
 		textYourCoin.text = CoinManager.instance.coin.ToString ();
-		// Both labels show 100, which must match the amount credited in ClickVideo.
+		// The labels show the coins that a video and a share credit.
 		textCoinVideo.text = "+" + MyConstan.Coin_Video.ToString ();
 		textCoinShareFace.text = "+" + MyConstan.Coin_ShareSuccess.ToString ();
 		languageManager = LanguageManager.Instance;
